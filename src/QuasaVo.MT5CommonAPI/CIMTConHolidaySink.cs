@@ -1,0 +1,94 @@
+using System;
+using System.Diagnostics;
+
+namespace QuasaVo.MT5CommonAPI
+{
+  public class CIMTConHolidaySink : NativeHolidaySinkBase
+  {
+    public MTRetCode RegisterSink()
+    {
+      return this.Register();
+    }
+
+    public unsafe IMTConHolidaySink* GetNative()
+    {
+      return (IMTConHolidaySink*)this.m_sink;
+    }
+
+    public virtual void OnHolidayAdd(CIMTConHoliday config)
+    {
+    }
+
+    public virtual void OnHolidayUpdate(CIMTConHoliday config)
+    {
+    }
+
+    public virtual void OnHolidayDelete(CIMTConHoliday config)
+    {
+    }
+
+    public virtual void OnHolidaySync()
+    {
+    }
+
+    protected override unsafe void AddNative(IMTConHoliday* config)
+    {
+      if (config != null)
+      {
+        try
+        {
+          var sync = new CIMTConHoliday(config);
+          this.OnHolidayAdd(sync);
+        }
+        catch (Exception ex)
+        {
+          Debug.WriteLine(ex.ToString());
+        }
+      }
+    }
+
+    protected override unsafe void UpdateNative(IMTConHoliday* config)
+    {
+      if (config != null)
+      {
+        try
+        {
+          var sync = new CIMTConHoliday(config);
+          this.OnHolidayUpdate(sync);
+        }
+        catch (Exception ex)
+        {
+          Debug.WriteLine(ex.ToString());
+        }
+      }
+    }
+
+    protected override unsafe void DeleteNative(IMTConHoliday* config)
+    {
+      if (config != null)
+      {
+        try
+        {
+          var sync = new CIMTConHoliday(config);
+          this.OnHolidayDelete(sync);
+        }
+        catch (Exception ex)
+        {
+          Debug.WriteLine(ex.ToString());
+        }
+      }
+    }
+
+    protected override void SyncNative()
+    {
+      try
+      {
+        this.OnHolidaySync();
+      }
+      catch (Exception ex)
+      {
+        Debug.WriteLine(ex.ToString());
+      }
+    }
+  }
+}

@@ -1,0 +1,94 @@
+using System;
+using System.Diagnostics;
+
+namespace QuasaVo.MT5CommonAPI
+{
+  public class CIMTConMessengerSink : NativeMessengerSinkBase
+  {
+    public MTRetCode RegisterSink()
+    {
+      return this.Register();
+    }
+
+    public unsafe IMTConMessengerSink* GetNative()
+    {
+      return (IMTConMessengerSink*)this.m_sink;
+    }
+
+    public virtual void OnMessengerAdd(CIMTConMessenger config)
+    {
+    }
+
+    public virtual void OnMessengerUpdate(CIMTConMessenger config)
+    {
+    }
+
+    public virtual void OnMessengerDelete(CIMTConMessenger config)
+    {
+    }
+
+    public virtual void OnMessengerSync()
+    {
+    }
+
+    protected override unsafe void AddNative(IMTConMessenger* config)
+    {
+      if (config != null)
+      {
+        try
+        {
+          var sync = new CIMTConMessenger(config);
+          this.OnMessengerAdd(sync);
+        }
+        catch (Exception ex)
+        {
+          Debug.WriteLine(ex.ToString());
+        }
+      }
+    }
+
+    protected override unsafe void UpdateNative(IMTConMessenger* config)
+    {
+      if (config != null)
+      {
+        try
+        {
+          var sync = new CIMTConMessenger(config);
+          this.OnMessengerUpdate(sync);
+        }
+        catch (Exception ex)
+        {
+          Debug.WriteLine(ex.ToString());
+        }
+      }
+    }
+
+    protected override unsafe void DeleteNative(IMTConMessenger* config)
+    {
+      if (config != null)
+      {
+        try
+        {
+          var sync = new CIMTConMessenger(config);
+          this.OnMessengerDelete(sync);
+        }
+        catch (Exception ex)
+        {
+          Debug.WriteLine(ex.ToString());
+        }
+      }
+    }
+
+    protected override void SyncNative()
+    {
+      try
+      {
+        this.OnMessengerSync();
+      }
+      catch (Exception ex)
+      {
+        Debug.WriteLine(ex.ToString());
+      }
+    }
+  }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Diagnostics;
+
+namespace QuasaVo.MT5CommonAPI;
+
+public class CIMTConPluginSink : ConPluginSinkDispatcher
+{
+    public unsafe MTRetCode RegisterSink()
+    {
+        return (MTRetCode)Module1.MTConPluginRegisterSink((IMTConPluginSink*)m_sink);
+    }
+
+    public unsafe IMTConPluginSink* GetNative()
+    {
+        return (IMTConPluginSink*)m_sink;
+    }
+
+    public virtual void OnPluginAdd(CIMTConPlugin config)
+    {
+    }
+
+    public virtual void OnPluginUpdate(CIMTConPlugin config)
+    {
+    }
+
+    public virtual void OnPluginDelete(CIMTConPlugin config)
+    {
+    }
+
+    public virtual void OnPluginSync()
+    {
+    }
+
+    protected override unsafe void AddNative(IMTConPlugin* config)
+    {
+        if (config != null)
+        {
+            try
+            {
+                CIMTConPlugin cIMTConPlugin = new CIMTConPlugin(config);
+                OnPluginAdd(cIMTConPlugin);
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine(ex.ToString());
+            }
+        }
+    }
+
+    protected override unsafe void UpdateNative(IMTConPlugin* config)
+    {
+        if (config != null)
+        {
+            try
+            {
+                CIMTConPlugin cIMTConPlugin = new CIMTConPlugin(config);
+                OnPluginUpdate(cIMTConPlugin);
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine(ex.ToString());
+            }
+        }
+    }
+
+    protected override unsafe void DeleteNative(IMTConPlugin* config)
+    {
+        if (config != null)
+        {
+            try
+            {
+                CIMTConPlugin cIMTConPlugin = new CIMTConPlugin(config);
+                OnPluginDelete(cIMTConPlugin);
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine(ex.ToString());
+            }
+        }
+    }
+
+    protected override void SyncNative()
+    {
+        try
+        {
+            OnPluginSync();
+        }
+        catch (Exception ex)
+        {
+            Debug.WriteLine(ex.ToString());
+        }
+    }
+}

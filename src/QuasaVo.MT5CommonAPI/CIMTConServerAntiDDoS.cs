@@ -1,0 +1,54 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace QuasaVo.MT5CommonAPI;
+
+public partial class CIMTConServerAntiDDoS : IDisposable
+{
+    public enum EnAccessMask : uint
+    {
+        ACCESS_ALLOW_CLIENT = 1u,
+        ACCESS_ALLOW_MANAGER = 2u,
+        ACCESS_ALLOW_ADMIN = 4u,
+        ACCESS_ALLOW_CLIENT_API = 8u,
+        ACCESS_ALLOW_MANAGER_API = 0x10u,
+        ACCESS_ALLOW_WEB_API = 0x20u,
+        ACCESS_ALLOW_NONE = 0u,
+        ACCESS_ALLOW_ALL = 0x3Fu
+    }
+
+    public enum EnServerPriority
+    {
+        PRIORITY_HIGHEST = 0,
+        PRIORITY_LOWEST = 0xF,
+        PRIORITY_IDLE = 0xFF,
+        PRIORITY_FIRST = 0,
+        PRIORITY_LAST = 0xFF
+    }
+
+    private unsafe IMTConServerAntiDDoS* m_this;
+
+    public unsafe CIMTConServerAntiDDoS(IMTConServerAntiDDoS* ptr)
+    {
+        m_this = ptr;
+    }
+
+    public unsafe IMTConServerAntiDDoS* GetNative()
+    {
+        return m_this;
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            Release();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(disposing: true);
+        GC.SuppressFinalize(this);
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Diagnostics;
+
+namespace QuasaVo.MT5CommonAPI;
+
+public class CIMTConServerSink : ConServerSinkDispatcher
+{
+    public unsafe MTRetCode RegisterSink()
+    {
+        return (MTRetCode)Module1.MTConServerRegisterSink((IMTConServerSink*)m_sink);
+    }
+
+    public unsafe IMTConServerSink* GetNative()
+    {
+        return (IMTConServerSink*)m_sink;
+    }
+
+    public virtual void OnConServerAdd(CIMTConServer config)
+    {
+    }
+
+    public virtual void OnConServerUpdate(CIMTConServer config)
+    {
+    }
+
+    public virtual void OnConServerDelete(CIMTConServer config)
+    {
+    }
+
+    public virtual void OnConServerSync()
+    {
+    }
+
+    protected override unsafe void AddNative(IMTConServer* config)
+    {
+        if (config != null)
+        {
+            try
+            {
+                CIMTConServer cIMTConServer = new CIMTConServer(config);
+                OnConServerAdd(cIMTConServer);
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine(ex.ToString());
+            }
+        }
+    }
+
+    protected override unsafe void UpdateNative(IMTConServer* config)
+    {
+        if (config != null)
+        {
+            try
+            {
+                CIMTConServer cIMTConServer = new CIMTConServer(config);
+                OnConServerUpdate(cIMTConServer);
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine(ex.ToString());
+            }
+        }
+    }
+
+    protected override unsafe void DeleteNative(IMTConServer* config)
+    {
+        if (config != null)
+        {
+            try
+            {
+                CIMTConServer cIMTConServer = new CIMTConServer(config);
+                OnConServerDelete(cIMTConServer);
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine(ex.ToString());
+            }
+        }
+    }
+
+    protected override void SyncNative()
+    {
+        try
+        {
+            OnConServerSync();
+        }
+        catch (Exception ex)
+        {
+            Debug.WriteLine(ex.ToString());
+        }
+    }
+}

@@ -1,0 +1,44 @@
+namespace QuasaVo.MT5CommonAPI;
+
+public class ConServerSinkDispatcher : NativeConServerSinkHandle
+{
+    private unsafe delegate void AddDelegate(IMTConServer* record);
+
+    private unsafe delegate void UpdateDelegate(IMTConServer* record);
+
+    private unsafe delegate void DeleteDelegate(IMTConServer* record);
+
+    private delegate void CleanDelegate(ulong id);
+
+    private delegate void SyncDelegate();
+
+    private AddDelegate m_add;
+
+    private UpdateDelegate m_update;
+
+    private DeleteDelegate m_delete;
+
+    private CleanDelegate m_clean;
+
+    private SyncDelegate m_sync;
+
+    protected virtual unsafe void AddNative(IMTConServer* record)
+    {
+    }
+
+    protected virtual unsafe void UpdateNative(IMTConServer* record)
+    {
+    }
+
+    protected virtual unsafe void DeleteNative(IMTConServer* resord)
+    {
+    }
+
+    protected virtual void CleanNative(ulong id)
+    {
+    }
+
+    protected virtual void SyncNative()
+    {
+    }
+}

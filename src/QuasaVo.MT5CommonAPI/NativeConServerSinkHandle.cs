@@ -1,0 +1,38 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace QuasaVo.MT5CommonAPI;
+
+public class NativeConServerSinkHandle : IDisposable
+{
+    protected unsafe CNativeConServerSink* m_sink = null;
+
+    public unsafe NativeConServerSinkHandle()
+    {
+        m_sink = null;
+    }
+
+    public virtual unsafe void Release()
+    {
+        CNativeConServerSink* sink = m_sink;
+        if (sink != null)
+        {
+            Module1.delete(sink, 24u);
+            m_sink = null;
+        }
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            Release();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(disposing: true);
+        GC.SuppressFinalize(this);
+    }
+}

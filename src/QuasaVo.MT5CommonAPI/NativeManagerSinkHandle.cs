@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace QuasaVo.MT5CommonAPI
+{
+  public class NativeManagerSinkHandle : IDisposable
+  {
+    protected unsafe CNativeConManagerSink* m_sink;
+
+    public unsafe NativeManagerSinkHandle()
+    {
+      this.m_sink = null;
+    }
+
+    public virtual unsafe void Release()
+    {
+      CNativeConManagerSink* ptr = this.m_sink;
+      if (ptr != null)
+      {
+        Module1.delete((void*)ptr, 24u);
+        this.m_sink = null;
+      }
+    }
+
+    ~NativeManagerSinkHandle()
+    {
+      this.Release();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool fDisposing)
+    {
+      if (!fDisposing)
+      {
+        this.Release();
+        return;
+      }
+
+      this.Release();
+    }
+
+    public void Dispose()
+    {
+      this.Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+  }
+}

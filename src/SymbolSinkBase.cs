@@ -1,0 +1,37 @@
+namespace QuasaVo.MT5CommonAPI {
+public unsafe partial class SymbolSinkBase : SymbolSinkHandle {
+	private delegate void AddDelegate(IMTConSymbol *record);
+	private AddDelegate m_add;
+	private delegate void UpdateDelegate(IMTConSymbol *record);
+	private UpdateDelegate m_update;
+	private delegate void DeleteDelegate(IMTConSymbol *record);
+	private DeleteDelegate m_delete;
+	private delegate void CleanDelegate(ulong id);
+	private CleanDelegate m_clean;
+	private delegate void SyncDelegate();
+	private SyncDelegate m_sync;
+	protected virtual void AddNative(
+		IMTConSymbol* record
+		)
+	{
+	}
+	protected virtual void UpdateNative(
+		IMTConSymbol* record
+		)
+	{
+	}
+	protected virtual void DeleteNative(
+		IMTConSymbol* resord
+		)
+	{
+	}
+	protected virtual void CleanNative(
+		ulong id
+		)
+	{
+	}
+	protected virtual void SyncNative()
+	{
+	}
+}
+}

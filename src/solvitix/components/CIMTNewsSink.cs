@@ -1,0 +1,73 @@
+#define DEBUG
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Security;
+
+namespace QuasaVo.MT5CommonAPI
+{
+	public partial class CIMTNewsSink : NativeNewsSinkBase
+	{
+		private unsafe delegate void NewsDelegate(IMTNews* news);
+
+		private unsafe delegate uint HookDelegate(int feeder, IMTNews* news);
+
+		private NewsDelegate m_news;
+
+		private HookDelegate m_hook;
+
+		public MTRetCode RegisterSink()
+		{
+			return native_register();
+		}
+
+		public unsafe IMTNewsSink* GetNative()
+		{
+			return (IMTNewsSink*)(void*)m_sink;
+		}
+
+		public virtual void OnNews(CIMTNews news)
+		{
+		}
+
+		public virtual MTRetCode HookNews(int feeder, CIMTNews news)
+		{
+			return MTRetCode.MT_RET_OK;
+		}
+
+		private unsafe void NewsNative(IMTNews* news)
+		{
+			if (news != null)
+			{
+				try
+				{
+					CIMTNews element = new CIMTNews(news);
+					OnNews(element);
+				}
+				catch (Exception value)
+				{
+					Debug.WriteLine(value);
+				}
+			}
+		}
+
+		private unsafe uint HookNative(int feeder, IMTNews* news)
+		{
+			if (news != null)
+			{
+				try
+				{
+					CIMTNews element = new CIMTNews(news);
+					uint num = (uint)HookNews(feeder, element);
+					return num;
+				}
+				catch (Exception value)
+				{
+					Debug.WriteLine(value);
+				}
+			}
+			return 0u;
+		}
+	}
+}

@@ -1,0 +1,97 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace QuasaVo.MT5CommonAPI
+{
+	public partial class CIMTRequestArray : RequestArrayBase
+	{
+		public MTRetCode Assign(CIMTRequestArray source)
+		{
+			return base.Assign(source);
+		}
+
+		public MTRetCode Clear()
+		{
+			return base.Clear();
+		}
+
+		public MTRetCode Add(CIMTRequestArray source)
+		{
+			return base.Add((RequestArrayBase)source);
+		}
+
+		public MTRetCode Add(CIMTRequest node)
+		{
+			return base.Add(node);
+		}
+
+		public MTRetCode AddCopy(CIMTRequestArray source)
+		{
+			return base.AddCopy((RequestArrayBase)source);
+		}
+
+		public MTRetCode AddCopy(CIMTRequest node)
+		{
+			return base.AddCopy(node);
+		}
+
+		public MTRetCode Delete(uint pos)
+		{
+			return base.Delete(pos);
+		}
+
+		public CIMTRequest Detach(uint pos)
+		{
+			return base.Detach(pos);
+		}
+
+		public MTRetCode Update(uint pos, CIMTRequest node)
+		{
+			return base.Update(pos, node);
+		}
+
+		public MTRetCode UpdateCopy(uint pos, CIMTRequest node)
+		{
+			return base.UpdateCopy(pos, node);
+		}
+
+		public MTRetCode Shift(uint pos, int shift)
+		{
+			return base.Shift(pos, shift);
+		}
+
+		public uint Total()
+		{
+			return base.Total();
+		}
+
+		public CIMTRequest Next(uint index)
+		{
+			return base.Next(index);
+		}
+
+		public CIMTRequest[] ToArray()
+		{
+			return base.ToArray();
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+				return;
+			}
+			base.Dispose(false);
+		}
+	}
+}

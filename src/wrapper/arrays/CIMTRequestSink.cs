@@ -1,0 +1,102 @@
+#define DEBUG
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Security;
+
+namespace QuasaVo.MT5CommonAPI
+{
+	public partial class CIMTRequestSink : RequestSinkBase
+	{
+		public MTRetCode RegisterSink()
+		{
+			return native_register();
+		}
+
+		public unsafe IMTRequestSink* GetNative()
+		{
+			return (IMTRequestSink*)(void*)m_sink;
+		}
+
+		public virtual void OnRequestAdd(CIMTRequest request)
+		{
+		}
+
+		public virtual void OnRequestUpdate(CIMTRequest request)
+		{
+		}
+
+		public virtual void OnRequestDelete(CIMTRequest request)
+		{
+		}
+
+		public virtual void OnRequestSync()
+		{
+		}
+
+		protected override unsafe void AddNative(IMTRequest* request)
+		{
+			if (request != null)
+			{
+				try
+				{
+					CIMTRequest element = new CIMTRequest(request);
+					OnRequestAdd(element);
+				}
+				catch (Exception value)
+				{
+					Debug.WriteLine(value);
+				}
+			}
+		}
+
+		protected override unsafe void UpdateNative(IMTRequest* request)
+		{
+			if (request != null)
+			{
+				try
+				{
+					CIMTRequest element = new CIMTRequest(request);
+					OnRequestUpdate(element);
+				}
+				catch (Exception value)
+				{
+					Debug.WriteLine(value);
+				}
+			}
+		}
+
+		protected override unsafe void DeleteNative(IMTRequest* request)
+		{
+			if (request != null)
+			{
+				try
+				{
+					CIMTRequest element = new CIMTRequest(request);
+					OnRequestDelete(element);
+				}
+				catch (Exception value)
+				{
+					Debug.WriteLine(value);
+				}
+			}
+		}
+
+		protected override void SyncNative()
+		{
+			try
+			{
+				OnRequestSync();
+			}
+			catch (Exception value)
+			{
+				Debug.WriteLine(value);
+			}
+		}
+
+		public CIMTRequestSink()
+		{
+		}
+	}
+}

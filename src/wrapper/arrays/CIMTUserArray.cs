@@ -1,0 +1,97 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace QuasaVo.MT5CommonAPI
+{
+	public partial class CIMTUserArray : UserArrayBase
+	{
+		public MTRetCode Assign(CIMTUserArray source)
+		{
+			return base.Assign(source);
+		}
+
+		public MTRetCode Clear()
+		{
+			return base.Clear();
+		}
+
+		public MTRetCode Add(CIMTUserArray source)
+		{
+			return base.Add((UserArrayBase)source);
+		}
+
+		public MTRetCode Add(CIMTUser node)
+		{
+			return base.Add(node);
+		}
+
+		public MTRetCode AddCopy(CIMTUserArray source)
+		{
+			return base.AddCopy((UserArrayBase)source);
+		}
+
+		public MTRetCode AddCopy(CIMTUser node)
+		{
+			return base.AddCopy(node);
+		}
+
+		public MTRetCode Delete(uint pos)
+		{
+			return base.Delete(pos);
+		}
+
+		public CIMTUser Detach(uint pos)
+		{
+			return base.Detach(pos);
+		}
+
+		public MTRetCode Update(uint pos, CIMTUser node)
+		{
+			return base.Update(pos, node);
+		}
+
+		public MTRetCode UpdateCopy(uint pos, CIMTUser node)
+		{
+			return base.UpdateCopy(pos, node);
+		}
+
+		public MTRetCode Shift(uint pos, int shift)
+		{
+			return base.Shift(pos, shift);
+		}
+
+		public uint Total()
+		{
+			return base.Total();
+		}
+
+		public CIMTUser Next(uint index)
+		{
+			return base.Next(index);
+		}
+
+		public CIMTUser[] ToArray()
+		{
+			return base.ToArray();
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+				return;
+			}
+			base.Dispose(false);
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace QuasaVo.MT5CommonAPI
+{
+	public partial class NativeRequestSinkBase : IDisposable
+	{
+		protected unsafe CNativeRequestSink* m_sink;
+
+		public unsafe NativeRequestSinkBase()
+		{
+			m_sink = null;
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				Release();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

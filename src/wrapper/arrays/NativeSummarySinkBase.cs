@@ -1,0 +1,29 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace QuasaVo.MT5CommonAPI
+{
+	public partial class NativeSummarySinkBase : IDisposable
+	{
+		protected unsafe CNativeSummarySink* m_sink;
+
+		public unsafe NativeSummarySinkBase()
+		{
+			m_sink = null;
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				Release();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

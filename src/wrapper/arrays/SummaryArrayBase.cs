@@ -1,0 +1,34 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace QuasaVo.MT5CommonAPI
+{
+	public partial class SummaryArrayBase : IDisposable
+	{
+		protected unsafe IMTSummaryArray* m_this;
+
+		public unsafe SummaryArrayBase(IMTSummaryArray* ptr)
+		{
+			m_this = ptr;
+		}
+
+		public unsafe IMTSummaryArray* GetNative()
+		{
+			return m_this;
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				Release();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

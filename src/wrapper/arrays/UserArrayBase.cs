@@ -1,0 +1,34 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace QuasaVo.MT5CommonAPI
+{
+	public partial class UserArrayBase : IDisposable
+	{
+		protected unsafe IMTUserArray* m_this;
+
+		public unsafe UserArrayBase(IMTUserArray* ptr)
+		{
+			m_this = ptr;
+		}
+
+		public unsafe IMTUserArray* GetNative()
+		{
+			return m_this;
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				Release();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}
