@@ -5,7 +5,7 @@ public unsafe class CIMTConGatewaySink : GatewaySinkBase {
 	public CIMTConGatewaySink(){
 	}
 	public MTRetCode RegisterSink(){
-		return RegisterSink_I();
+		return RegisterNative();
 	}
 	public IMTConGatewaySink *GetNative(){
 		return (IMTConGatewaySink *)m_sink;

@@ -5,7 +5,7 @@ public unsafe class CIMTConGroupSink : GroupSinkBase {
 	public CIMTConGroupSink(){
 	}
 	public MTRetCode RegisterSink(){
-		return RegisterSink_I();
+		return RegisterNative();
 	}
 	public IMTConGroupSink *GetNative(){
 		return (IMTConGroupSink *)m_sink;

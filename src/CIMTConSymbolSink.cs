@@ -5,7 +5,7 @@ public unsafe class CIMTConSymbolSink : SymbolSinkBase {
 	public CIMTConSymbolSink(){
 	}
 	public MTRetCode RegisterSink(){
-		return RegisterSink_I();
+		return RegisterNative();
 	}
 	public IMTConSymbolSink *GetNative(){
 		return (IMTConSymbolSink *)m_sink;

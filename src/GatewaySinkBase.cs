@@ -10,6 +10,16 @@ public unsafe partial class GatewaySinkBase : GatewaySinkHandle {
 	private CleanDelegate m_clean;
 	private delegate void SyncDelegate();
 	private SyncDelegate m_sync;
+	public GatewaySinkBase(){
+		m_add = AddNative;
+		m_update = UpdateNative;
+		m_delete = DeleteNative;
+		m_clean = CleanNative;
+		m_sync = SyncNative;
+	}
+	protected MTRetCode RegisterNative(){
+		return Module1.NewSink(ref m_sink, m_add, m_update, m_delete, m_clean, m_sync);
+	}
 	protected virtual void AddNative(
 		IMTConGateway* record
 		)

@@ -10,7 +10,7 @@ public unsafe class GatewaySinkHandle : IDisposable {
 	}
 	public virtual void Release(){
 		if(m_sink != null){
-			NativeHeap.Delete(m_sink, 24u);
+			Module1.delete(m_sink, 24u);
 			m_sink = null;
 		}
 	}

@@ -13,37 +13,43 @@ namespace QuasaVo.MT5CommonAPI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double DecPow(int digits)
 		{
-			return NativeModule.DecPow(digits);
+			return Module1.DecPow(digits);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double PriceNormalize(double price, uint digits)
 		{
-			return NativeModule.Normalize(price, digits);
+			return Module1.Normalize(price, digits);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static long PriceToInt(double price, uint digits)
+		{
+			return (long)Module1.ToInt(price, digits);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ulong VolumeToInt(double volume)
 		{
-			return NativeModule.ToInt(volume, 4u);
+			return Module1.ToInt(volume, 4u);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double VolumeToDouble(ulong volume)
 		{
-			return NativeModule.Normalize((double)volume / 10000.0, 4u);
+			return Module1.Normalize((double)volume / 10000.0, 4u);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double VolumeToSize(ulong volume, double contract_size)
 		{
-			return NativeModule.Normalize((double)volume / 10000.0 * contract_size, 4u);
+			return Module1.Normalize((double)volume / 10000.0 * contract_size, 4u);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ulong VolumeFromSize(double size, double contract_size)
 		{
-			return (ulong)NativeModule.Normalize(size / contract_size * 10000.0, 0u);
+			return (ulong)Module1.Normalize(size / contract_size * 10000.0, 0u);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -61,19 +67,19 @@ namespace QuasaVo.MT5CommonAPI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double VolumeExtToDouble(ulong volume)
 		{
-			return NativeModule.Normalize((double)volume / 100000000.0, 8u);
+			return Module1.Normalize((double)volume / 100000000.0, 8u);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double VolumeExtToSize(ulong volume, double contract_size)
 		{
-			return NativeModule.Normalize((double)volume / 100000000.0 * contract_size, 8u);
+			return Module1.Normalize((double)volume / 100000000.0 * contract_size, 8u);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ulong VolumeExtFromSize(double size, double contract_size)
 		{
-			return (ulong)NativeModule.Normalize(size / contract_size * 100000000.0, 0u);
+			return (ulong)Module1.Normalize(size / contract_size * 100000000.0, 0u);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -85,14 +91,14 @@ namespace QuasaVo.MT5CommonAPI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double MoneyAdd(double left, double right, byte digits)
 		{
-			return NativeModule.Normalize(left + right, digits);
+			return Module1.Normalize(left + right, digits);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool MoneyEqual(double left, double right, byte digits)
 		{
-			return Math.Abs(left - right) < NativeModule.DecPow(-1 - digits) != false;
+			return Math.Abs(left - right) < Module1.DecPow(-1 - digits) != false;
 		}
 	}
 
@@ -173,6 +179,12 @@ namespace QuasaVo.MT5CommonAPI
 
 	public partial class CIMTAccountArray : NativeAccountArray
 	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public unsafe CIMTAccountArray(IMTAccountArray* ptr)
+			: base(ptr)
+		{
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool fDisposing)
@@ -293,7 +305,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 			if (m_sink != null)
 			{
-				NativeModule.delete((void*)m_sink, 8u);
+				Module1.delete((void*)m_sink, 8u);
 				m_sink = null;
 			}
 		}
@@ -322,9 +334,21 @@ namespace QuasaVo.MT5CommonAPI
 		private BookDelegate m_book;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public unsafe CIMTBookSink()
+		{
+			m_book = BookNative;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private unsafe MTRetCode RegisterNative()
+		{
+			return Module1.NewSink(ref m_sink, m_book);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public MTRetCode RegisterSink()
 		{
-			return RegisterSinkInternal();
+			return RegisterNative();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -644,6 +668,12 @@ namespace QuasaVo.MT5CommonAPI
 
 	public partial class CIMTOrderArray : NativeOrderArray
 	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public unsafe CIMTOrderArray(IMTOrderArray* ptr)
+			: base(ptr)
+		{
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool fDisposing)
@@ -764,7 +794,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 			if (m_sink != null)
 			{
-				NativeModule.delete((void*)m_sink, 24u);
+				Module1.delete((void*)m_sink, 24u);
 				m_sink = null;
 			}
 		}
@@ -809,6 +839,22 @@ namespace QuasaVo.MT5CommonAPI
 		private SyncDelegate m_sync;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public unsafe OrderSinkBase()
+		{
+			m_add = AddNative;
+			m_update = UpdateNative;
+			m_delete = DeleteNative;
+			m_clean = CleanNative;
+			m_sync = SyncNative;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected unsafe MTRetCode RegisterNative()
+		{
+			return Module1.NewSink(ref m_sink, m_add, m_update, m_delete, m_clean, m_sync);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual unsafe void AddNative(IMTOrder* record)
 		{
 		}
@@ -839,7 +885,7 @@ namespace QuasaVo.MT5CommonAPI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public MTRetCode RegisterSink()
 		{
-			return RegisterSinkInternal();
+			return RegisterNative();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -966,7 +1012,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 			if (m_sink != null)
 			{
-				NativeModule.delete((void*)m_sink, 24u);
+				Module1.delete((void*)m_sink, 24u);
 				m_sink = null;
 			}
 		}
@@ -1011,6 +1057,22 @@ namespace QuasaVo.MT5CommonAPI
 		private SyncDelegate m_sync;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public unsafe HistorySinkBase()
+		{
+			m_add = AddNative;
+			m_update = UpdateNative;
+			m_delete = DeleteNative;
+			m_clean = CleanNative;
+			m_sync = SyncNative;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected unsafe MTRetCode RegisterNative()
+		{
+			return Module1.NewSink(ref m_sink, m_add, m_update, m_delete, m_clean, m_sync);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual unsafe void AddNative(IMTOrder* record)
 		{
 		}
@@ -1041,7 +1103,7 @@ namespace QuasaVo.MT5CommonAPI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public MTRetCode RegisterSink()
 		{
-			return RegisterSinkInternal();
+			return RegisterNative();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1291,6 +1353,12 @@ namespace QuasaVo.MT5CommonAPI
 
 	public partial class CIMTPositionArray : NativePositionArray
 	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public unsafe CIMTPositionArray(IMTPositionArray* ptr)
+			: base(ptr)
+		{
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool fDisposing)
@@ -1411,7 +1479,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 			if (m_sink != null)
 			{
-				NativeModule.delete((void*)m_sink, 24u);
+				Module1.delete((void*)m_sink, 24u);
 				m_sink = null;
 			}
 		}
@@ -1454,6 +1522,22 @@ namespace QuasaVo.MT5CommonAPI
 		private CleanDelegate m_clean;
 
 		private SyncDelegate m_sync;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public unsafe PositionSinkBase()
+		{
+			m_add = AddNative;
+			m_update = UpdateNative;
+			m_delete = DeleteNative;
+			m_clean = CleanNative;
+			m_sync = SyncNative;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected unsafe MTRetCode RegisterNative()
+		{
+			return Module1.NewSink(ref m_sink, m_add, m_update, m_delete, m_clean, m_sync);
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual unsafe void AddNative(IMTPosition* record)

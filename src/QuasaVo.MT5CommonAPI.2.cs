@@ -32,6 +32,20 @@ namespace QuasaVo.MT5CommonAPI
 
 		private SyncDelegate m_sync;
 
+		public unsafe SummarySinkCallbacks()
+		{
+			this.m_add = this.AddNative;
+			this.m_update = this.UpdateNative;
+			this.m_delete = this.DeleteNative;
+			this.m_clean = this.CleanNative;
+			this.m_sync = this.SyncNative;
+		}
+
+		protected unsafe MTRetCode RegisterNative()
+		{
+			return Module1.NewSink(ref this.m_sink, this.m_add, this.m_update, this.m_delete, this.m_clean, this.m_sync);
+		}
+
 		protected virtual unsafe void AddNative(IMTSummary* record)
 		{
 		}
@@ -145,6 +159,21 @@ namespace QuasaVo.MT5CommonAPI
 		private unsafe delegate void StatFeedDelegate(int feeder, global::MTTickStat* tstat);
 
 		private StatFeedDelegate m_statfeed;
+
+		public unsafe CIMTTickSink()
+		{
+			this.m_tick = this.TickNative;
+			this.m_stat = this.StatNative;
+			this.m_hook = this.HookNative;
+			this.m_hookstat = this.HookStatNative;
+			this.m_tickfeed = this.TickFeedNative;
+			this.m_statfeed = this.StatFeedNative;
+		}
+
+		private unsafe MTRetCode RegisterNative()
+		{
+			return Module1.NewSink(ref this.m_sink, this.m_tick, this.m_stat, this.m_hook, this.m_hookstat, this.m_tickfeed, this.m_statfeed);
+		}
 
 		public MTRetCode RegisterSink()
 		{
@@ -440,6 +469,20 @@ namespace QuasaVo.MT5CommonAPI
 
 		private SyncDelegate m_sync;
 
+		public unsafe ConCommonSinkCallbacks()
+		{
+			this.m_add = this.AddNative;
+			this.m_update = this.UpdateNative;
+			this.m_delete = this.DeleteNative;
+			this.m_clean = this.CleanNative;
+			this.m_sync = this.SyncNative;
+		}
+
+		protected unsafe MTRetCode RegisterNative()
+		{
+			return Module1.NewSink(ref this.m_sink, this.m_add, this.m_update, this.m_delete, this.m_clean, this.m_sync);
+		}
+
 		protected virtual unsafe void AddNative(IMTConCommon* record)
 		{
 		}
@@ -603,6 +646,20 @@ namespace QuasaVo.MT5CommonAPI
 		private delegate void SyncDelegate();
 
 		private SyncDelegate m_sync;
+
+		public unsafe EmailSinkCallbacks()
+		{
+			this.m_add = this.AddNative;
+			this.m_update = this.UpdateNative;
+			this.m_delete = this.DeleteNative;
+			this.m_clean = this.CleanNative;
+			this.m_sync = this.SyncNative;
+		}
+
+		protected unsafe MTRetCode RegisterNative()
+		{
+			return Module1.NewSink(ref this.m_sink, this.m_add, this.m_update, this.m_delete, this.m_clean, this.m_sync);
+		}
 
 		protected virtual unsafe void AddNative(IMTConEmail* record)
 		{
@@ -788,6 +845,11 @@ namespace QuasaVo.MT5CommonAPI
 
 	public partial class CIMTConParamArray : ParamArrayHandle
 	{
+		public unsafe CIMTConParamArray(IMTConParamArray* ptr)
+			: base(ptr)
+		{
+		}
+
 		public MTRetCode Assign(CIMTConParamArray source)
 		{
 			return base.Assign(source);
@@ -1056,6 +1118,20 @@ namespace QuasaVo.MT5CommonAPI
 
 		private SyncDelegate m_sync;
 
+		public unsafe FeederSinkCallbacks()
+		{
+			this.m_add = this.AddNative;
+			this.m_update = this.UpdateNative;
+			this.m_delete = this.DeleteNative;
+			this.m_clean = this.CleanNative;
+			this.m_sync = this.SyncNative;
+		}
+
+		protected unsafe MTRetCode RegisterNative()
+		{
+			return Module1.NewSink(ref this.m_sink, this.m_add, this.m_update, this.m_delete, this.m_clean, this.m_sync);
+		}
+
 		protected virtual unsafe void AddNative(IMTConFeeder* record)
 		{
 		}
@@ -1259,6 +1335,20 @@ namespace QuasaVo.MT5CommonAPI
 		private delegate void SyncDelegate();
 
 		private SyncDelegate m_sync;
+
+		public unsafe FirewallSinkCallbacks()
+		{
+			this.m_add = this.AddNative;
+			this.m_update = this.UpdateNative;
+			this.m_delete = this.DeleteNative;
+			this.m_clean = this.CleanNative;
+			this.m_sync = this.SyncNative;
+		}
+
+		protected unsafe MTRetCode RegisterNative()
+		{
+			return Module1.NewSink(ref this.m_sink, this.m_add, this.m_update, this.m_delete, this.m_clean, this.m_sync);
+		}
 
 		protected virtual unsafe void AddNative(IMTConFirewall* record)
 		{

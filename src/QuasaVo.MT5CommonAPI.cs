@@ -166,6 +166,11 @@ public partial class NativeDailyArray : IDisposable
 
 public class CIMTDailyArray : NativeDailyArray
 {
+	public unsafe CIMTDailyArray(IMTDailyArray* ptr)
+		: base(ptr)
+	{
+	}
+
 	public MTRetCode Assign(CIMTDailyArray source)
 	{
 		return base.Assign(source);
@@ -292,6 +297,20 @@ public class DailySinkBase : NativeDailySinkBase
 	private CleanDelegate m_clean;
 
 	private SyncDelegate m_sync;
+
+	public unsafe DailySinkBase()
+	{
+		m_add = AddNative;
+		m_update = UpdateNative;
+		m_delete = DeleteNative;
+		m_clean = CleanNative;
+		m_sync = SyncNative;
+	}
+
+	protected unsafe MTRetCode RegisterNative()
+	{
+		return Module1.NewSink(ref m_sink, m_add, m_update, m_delete, m_clean, m_sync);
+	}
 
 	protected virtual unsafe void AddNative(IMTDaily* record)
 	{
@@ -550,6 +569,11 @@ public partial class NativeDealArray : IDisposable
 
 public class CIMTDealArray : NativeDealArray
 {
+	public unsafe CIMTDealArray(IMTDealArray* ptr)
+		: base(ptr)
+	{
+	}
+
 	public MTRetCode Assign(CIMTDealArray source)
 	{
 		return base.Assign(source);
@@ -677,6 +701,20 @@ public class DealSinkBase : NativeDealSinkBase
 
 	private SyncDelegate m_sync;
 
+	public unsafe DealSinkBase()
+	{
+		m_add = AddNative;
+		m_update = UpdateNative;
+		m_delete = DeleteNative;
+		m_clean = CleanNative;
+		m_sync = SyncNative;
+	}
+
+	protected unsafe MTRetCode RegisterNative(params System.Delegate[] extra)
+	{
+		return Module1.NewSink(ref m_sink, [m_add, m_update, m_delete, m_clean, m_sync, .. extra]);
+	}
+
 	protected virtual unsafe void AddNative(IMTDeal* record)
 	{
 	}
@@ -707,6 +745,11 @@ public partial class CIMTDealSink : DealSinkBase
 	public unsafe CIMTDealSink()
 	{
 		m_perform = PerformNative;
+	}
+
+	private MTRetCode RegisterNative()
+	{
+		return base.RegisterNative(m_perform);
 	}
 
 	public MTRetCode RegisterSink() {
@@ -968,6 +1011,11 @@ public partial class NativeExposureArray : IDisposable
 
 public class CIMTExposureArray : NativeExposureArray
 {
+	public unsafe CIMTExposureArray(IMTExposureArray* ptr)
+		: base(ptr)
+	{
+	}
+
 	public MTRetCode Assign(CIMTExposureArray source)
 	{
 		return base.Assign(source);
@@ -1095,6 +1143,20 @@ public class ExposureSinkBase : NativeExposureSinkBase
 
 	private SyncDelegate m_sync;
 
+	public unsafe ExposureSinkBase()
+	{
+		m_add = AddNative;
+		m_update = UpdateNative;
+		m_delete = DeleteNative;
+		m_clean = CleanNative;
+		m_sync = SyncNative;
+	}
+
+	protected unsafe MTRetCode RegisterNative()
+	{
+		return Module1.NewSink(ref m_sink, m_add, m_update, m_delete, m_clean, m_sync);
+	}
+
 	protected virtual unsafe void AddNative(IMTExposure* record)
 	{
 	}
@@ -1219,6 +1281,17 @@ public partial class CIMTMailSink : NativeMailSinkBase
 	private unsafe MailDelegate m_mail;
 
 	private HookDelegate m_hook;
+
+	public unsafe CIMTMailSink()
+	{
+		m_mail = MailNative;
+		m_hook = HookNative;
+	}
+
+	private unsafe MTRetCode RegisterNative()
+	{
+		return Module1.NewSink(ref m_sink, m_mail, m_hook);
+	}
 
 	public MTRetCode RegisterSink() {
 		return RegisterNative();

@@ -7,7 +7,7 @@ namespace QuasaVo.MT5CommonAPI
   {
     public MTRetCode RegisterSink()
     {
-      return this.Register();
+      return this.RegisterNative();
     }
 
     public unsafe IMTConMessengerSink* GetNative()

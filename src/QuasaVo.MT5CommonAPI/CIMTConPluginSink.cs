@@ -7,7 +7,7 @@ public class CIMTConPluginSink : ConPluginSinkDispatcher
 {
     public unsafe MTRetCode RegisterSink()
     {
-        return (MTRetCode)Module1.MTConPluginRegisterSink((IMTConPluginSink*)m_sink);
+        return RegisterNative();
     }
 
     public unsafe IMTConPluginSink* GetNative()

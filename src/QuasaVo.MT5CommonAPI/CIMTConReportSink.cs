@@ -7,7 +7,7 @@ public class CIMTConReportSink : ConReportSinkDispatcher
 {
     public unsafe MTRetCode RegisterSink()
     {
-        return (MTRetCode)Module1.MTConReportRegisterSink((IMTConReportSink*)m_sink);
+        return RegisterNative();
     }
 
     public unsafe IMTConReportSink* GetNative()

@@ -7,7 +7,7 @@ public class CIMTConRouteSink : ConRouteSinkDispatcher
 {
     public unsafe MTRetCode RegisterSink()
     {
-        return (MTRetCode)Module1.MTConRouteRegisterSink((IMTConRouteSink*)m_sink);
+        return RegisterNative();
     }
 
     public unsafe IMTConRouteSink* GetNative()

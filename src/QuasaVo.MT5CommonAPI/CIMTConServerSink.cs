@@ -7,7 +7,7 @@ public class CIMTConServerSink : ConServerSinkDispatcher
 {
     public unsafe MTRetCode RegisterSink()
     {
-        return (MTRetCode)Module1.MTConServerRegisterSink((IMTConServerSink*)m_sink);
+        return RegisterNative();
     }
 
     public unsafe IMTConServerSink* GetNative()

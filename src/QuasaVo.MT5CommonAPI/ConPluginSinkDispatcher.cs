@@ -22,6 +22,20 @@ public class ConPluginSinkDispatcher : NativeConPluginSinkHandle
 
     private SyncDelegate m_sync;
 
+    public unsafe ConPluginSinkDispatcher()
+    {
+        m_add = AddNative;
+        m_update = UpdateNative;
+        m_delete = DeleteNative;
+        m_clean = CleanNative;
+        m_sync = SyncNative;
+    }
+
+    protected unsafe MTRetCode RegisterNative()
+    {
+        return Module1.NewSink(ref m_sink, m_add, m_update, m_delete, m_clean, m_sync);
+    }
+
     protected virtual unsafe void AddNative(IMTConPlugin* record)
     {
     }

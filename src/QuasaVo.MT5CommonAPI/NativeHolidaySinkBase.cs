@@ -8,6 +8,20 @@ namespace QuasaVo.MT5CommonAPI
     private CleanDelegate m_clean;
     private SyncDelegate m_sync;
 
+    public unsafe NativeHolidaySinkBase()
+    {
+      this.m_add = this.AddNative;
+      this.m_update = this.UpdateNative;
+      this.m_delete = this.DeleteNative;
+      this.m_clean = this.CleanNative;
+      this.m_sync = this.SyncNative;
+    }
+
+    protected unsafe MTRetCode RegisterNative()
+    {
+      return Module1.NewSink(ref this.m_sink, this.m_add, this.m_update, this.m_delete, this.m_clean, this.m_sync);
+    }
+
     protected virtual unsafe void AddNative(IMTConHoliday* record)
     {
     }

@@ -17,9 +17,20 @@ namespace QuasaVo.MT5CommonAPI
 
 		private HookDelegate m_hook;
 
+		public unsafe CIMTNewsSink()
+		{
+			m_news = NewsNative;
+			m_hook = HookNative;
+		}
+
+		private unsafe MTRetCode RegisterNative()
+		{
+			return Module1.NewSink(ref m_sink, m_news, m_hook);
+		}
+
 		public MTRetCode RegisterSink()
 		{
-			return native_register();
+			return RegisterNative();
 		}
 
 		public unsafe IMTNewsSink* GetNative()

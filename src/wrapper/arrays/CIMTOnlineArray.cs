@@ -7,6 +7,11 @@ namespace QuasaVo.MT5CommonAPI
 {
 	public partial class CIMTOnlineArray : OnlineArrayBase
 	{
+		public unsafe CIMTOnlineArray(IMTOnlineArray* ptr)
+			: base(ptr)
+		{
+		}
+
 		public MTRetCode Assign(CIMTOnlineArray source)
 		{
 			return base.Assign(source);

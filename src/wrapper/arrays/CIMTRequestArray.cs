@@ -7,6 +7,11 @@ namespace QuasaVo.MT5CommonAPI
 {
 	public partial class CIMTRequestArray : RequestArrayBase
 	{
+		public unsafe CIMTRequestArray(IMTRequestArray* ptr)
+			: base(ptr)
+		{
+		}
+
 		public MTRetCode Assign(CIMTRequestArray source)
 		{
 			return base.Assign(source);

@@ -11,7 +11,7 @@ namespace QuasaVo.MT5CommonAPI
 	{
 		public MTRetCode RegisterSink()
 		{
-			return native_register();
+			return RegisterNative();
 		}
 
 		public unsafe IMTRequestSink* GetNative()

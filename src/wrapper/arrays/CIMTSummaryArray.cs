@@ -7,6 +7,11 @@ namespace QuasaVo.MT5CommonAPI
 {
 	public partial class CIMTSummaryArray : SummaryArrayBase
 	{
+		public unsafe CIMTSummaryArray(IMTSummaryArray* ptr)
+			: base(ptr)
+		{
+		}
+
 		public MTRetCode Assign(CIMTSummaryArray source)
 		{
 			return base.Assign(source);

@@ -7,6 +7,11 @@ namespace QuasaVo.MT5CommonAPI
 {
 	public partial class CIMTUserArray : UserArrayBase
 	{
+		public unsafe CIMTUserArray(IMTUserArray* ptr)
+			: base(ptr)
+		{
+		}
+
 		public MTRetCode Assign(CIMTUserArray source)
 		{
 			return base.Assign(source);

@@ -58,9 +58,14 @@ namespace QuasaVo.MT5CommonAPI
 			m_hook_archive = HookArchiveNative;
 		}
 
+		private MTRetCode RegisterNative()
+		{
+			return base.RegisterNative(m_login, m_logout, m_archive, m_restore, m_hook_add, m_hook_update, m_hook_delete, m_hook_login, m_hook_archive);
+		}
+
 		public MTRetCode RegisterSink()
 		{
-			return native_register();
+			return RegisterNative();
 		}
 
 		public unsafe IMTUserSink* GetNative()

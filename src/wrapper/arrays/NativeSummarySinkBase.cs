@@ -12,6 +12,15 @@ namespace QuasaVo.MT5CommonAPI
 			m_sink = null;
 		}
 
+		public virtual unsafe void Release()
+		{
+			if (m_sink != null)
+			{
+				Module1.delete(m_sink, 24u);
+				m_sink = null;
+			}
+		}
+
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
 		{
 			if (A_0)

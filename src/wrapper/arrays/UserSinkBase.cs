@@ -22,6 +22,20 @@ namespace QuasaVo.MT5CommonAPI
 
 		private SyncDelegate m_sync;
 
+		public unsafe UserSinkBase()
+		{
+			m_add = AddNative;
+			m_update = UpdateNative;
+			m_delete = DeleteNative;
+			m_clean = CleanNative;
+			m_sync = SyncNative;
+		}
+
+		protected unsafe MTRetCode RegisterNative(params System.Delegate[] extra)
+		{
+			return Module1.NewSink(ref m_sink, [m_add, m_update, m_delete, m_clean, m_sync, .. extra]);
+		}
+
 		protected virtual unsafe void AddNative(IMTUser* record)
 		{
 		}
