@@ -4,6 +4,8 @@ using MT5Host;
 using QuasaVo.MT5CommonAPI;
 using Xunit;
 
+namespace QuasaVo.MT5CommonAPI.Tests;
+
 public unsafe class ArrayTests
 {
 	private static CIMTUser NewUser(ulong id)

@@ -5,6 +5,8 @@ using MT5Host;
 using QuasaVo.MT5CommonAPI;
 using Xunit;
 
+namespace QuasaVo.MT5CommonAPI.Tests;
+
 public unsafe class ReleaseTests
 {
 	[Fact]

@@ -1,6 +1,8 @@
 using QuasaVo.MT5CommonAPI;
 using Xunit;
 
+namespace QuasaVo.MT5CommonAPI.Tests;
+
 public class SMTMathTests
 {
 	[Fact]

@@ -2,6 +2,8 @@ using System;
 using QuasaVo.MT5CommonAPI;
 using Xunit;
 
+namespace QuasaVo.MT5CommonAPI.Tests;
+
 public class SMTTimeTests
 {
 	private static long At(int year, int month, int day, int hour)
