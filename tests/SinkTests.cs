@@ -144,6 +144,7 @@ public unsafe class SinkTests
 		Assert.Equal((uint)Rejected, Host.Hook(native, 3, 3, rejectedStat));
 		Assert.Equal(1.25, Host.Read<MTTick>(rejected).bid);
 		Assert.Equal(1.3, Host.Read<MTTickStat>(rejectedStat).bid_high);
+		GC.KeepAlive(sink);
 	}
 
 	[Fact]
@@ -192,5 +193,6 @@ public unsafe class SinkTests
 		void* tick = Host.Put(new MTTick { symbol = "EURUSD", bid = 1.25 });
 		Assert.Equal(0u, Host.Hook(Registered(ticks), 2, 0, tick));
 		Assert.Equal(1.25, Host.Read<MTTick>(tick).bid);
+		GC.KeepAlive(ticks);
 	}
 }
