@@ -205,28 +205,28 @@ namespace MT5Host
 			return (void*)node;
 		}
 
-		private static uint Replace(void* self, uint pos, IntPtr node)
+		private static uint Replace(void* self, uint pos, void* node, bool copy)
 		{
 			List<IntPtr> items = Items(self);
-			if (pos >= items.Count || node == IntPtr.Zero)
+			if (pos >= items.Count || node == null)
 			{
 				return Error;
 			}
 			Free((void*)items[(int)pos]);
-			items[(int)pos] = node;
+			items[(int)pos] = copy ? Copy((IntPtr)node) : (IntPtr)node;
 			return 0;
 		}
 
 		[UnmanagedCallersOnly]
 		private static uint ArrayUpdate(void* self, uint pos, void* node)
 		{
-			return Replace(self, pos, (IntPtr)node);
+			return Replace(self, pos, node, false);
 		}
 
 		[UnmanagedCallersOnly]
 		private static uint ArrayUpdateCopy(void* self, uint pos, void* node)
 		{
-			return node == null ? Error : Replace(self, pos, Copy((IntPtr)node));
+			return Replace(self, pos, node, true);
 		}
 
 		// Moves the element at pos by shift places.
