@@ -55,6 +55,30 @@ public unsafe class SinkTests
 		CheckEvents(new ConServerTestSink(), "add update delete sync");
 	}
 
+	// The records of an event stay the host's: collecting the wrappers that the sink made must not release them.
+	[Fact]
+	public void ConfigEventRecordsAreNotReleasedWhenTheirWrappersAreCollected()
+	{
+		ITestSink[] sinks = { new ConHolidayTestSink(), new ConManagerTestSink(), new ConMessengerTestSink(), new ConHistorySyncTestSink() };
+		ulong[] ids = sinks.SelectMany(FireEachEvent).ToArray();
+		GC.Collect();
+		GC.WaitForPendingFinalizers();
+		Assert.All(ids, id => Assert.Equal(0, Host.Released(id)));
+		GC.KeepAlive(sinks);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	private static ulong[] FireEachEvent(ITestSink sink)
+	{
+		void* native = Registered(sink);
+		ulong[] ids = { Host.NewId(), Host.NewId(), Host.NewId() };
+		for (int i = 0; i < ids.Length; i++)
+		{
+			Host.Fire(native, i, Host.NewRecord<byte>(ids[i]));
+		}
+		return ids;
+	}
+
 	[Fact]
 	public void TradeSinksDeliverTheirEvents()
 	{

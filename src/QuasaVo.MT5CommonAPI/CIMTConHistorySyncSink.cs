@@ -38,6 +38,7 @@ namespace QuasaVo.MT5CommonAPI
         try
         {
           var sync = new CIMTConHistorySync(config);
+          GC.SuppressFinalize(sync);
           this.OnHistorySyncAdd(sync);
         }
         catch (Exception ex)
@@ -54,6 +55,7 @@ namespace QuasaVo.MT5CommonAPI
         try
         {
           var sync = new CIMTConHistorySync(config);
+          GC.SuppressFinalize(sync);
           this.OnHistorySyncUpdate(sync);
         }
         catch (Exception ex)
@@ -70,6 +72,7 @@ namespace QuasaVo.MT5CommonAPI
         try
         {
           var sync = new CIMTConHistorySync(config);
+          GC.SuppressFinalize(sync);
           this.OnHistorySyncDelete(sync);
         }
         catch (Exception ex)

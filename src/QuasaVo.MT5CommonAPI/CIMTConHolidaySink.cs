@@ -38,6 +38,7 @@ namespace QuasaVo.MT5CommonAPI
         try
         {
           var sync = new CIMTConHoliday(config);
+          GC.SuppressFinalize(sync);
           this.OnHolidayAdd(sync);
         }
         catch (Exception ex)
@@ -54,6 +55,7 @@ namespace QuasaVo.MT5CommonAPI
         try
         {
           var sync = new CIMTConHoliday(config);
+          GC.SuppressFinalize(sync);
           this.OnHolidayUpdate(sync);
         }
         catch (Exception ex)
@@ -70,6 +72,7 @@ namespace QuasaVo.MT5CommonAPI
         try
         {
           var sync = new CIMTConHoliday(config);
+          GC.SuppressFinalize(sync);
           this.OnHolidayDelete(sync);
         }
         catch (Exception ex)

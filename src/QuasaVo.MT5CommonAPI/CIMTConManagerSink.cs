@@ -38,6 +38,7 @@ namespace QuasaVo.MT5CommonAPI
         try
         {
           var sync = new CIMTConManager(config);
+          GC.SuppressFinalize(sync);
           this.OnManagerAdd(sync);
         }
         catch (Exception ex)
@@ -54,6 +55,7 @@ namespace QuasaVo.MT5CommonAPI
         try
         {
           var sync = new CIMTConManager(config);
+          GC.SuppressFinalize(sync);
           this.OnManagerUpdate(sync);
         }
         catch (Exception ex)
@@ -70,6 +72,7 @@ namespace QuasaVo.MT5CommonAPI
         try
         {
           var sync = new CIMTConManager(config);
+          GC.SuppressFinalize(sync);
           this.OnManagerDelete(sync);
         }
         catch (Exception ex)

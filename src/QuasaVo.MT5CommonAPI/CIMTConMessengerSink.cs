@@ -38,6 +38,7 @@ namespace QuasaVo.MT5CommonAPI
         try
         {
           var sync = new CIMTConMessenger(config);
+          GC.SuppressFinalize(sync);
           this.OnMessengerAdd(sync);
         }
         catch (Exception ex)
@@ -54,6 +55,7 @@ namespace QuasaVo.MT5CommonAPI
         try
         {
           var sync = new CIMTConMessenger(config);
+          GC.SuppressFinalize(sync);
           this.OnMessengerUpdate(sync);
         }
         catch (Exception ex)
@@ -70,6 +72,7 @@ namespace QuasaVo.MT5CommonAPI
         try
         {
           var sync = new CIMTConMessenger(config);
+          GC.SuppressFinalize(sync);
           this.OnMessengerDelete(sync);
         }
         catch (Exception ex)
