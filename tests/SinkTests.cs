@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using MT5Host;
 using QuasaVo.MT5CommonAPI;
 using Xunit;
@@ -67,7 +68,7 @@ public unsafe class SinkTests
 		GC.KeepAlive(sinks);
 	}
 
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	[MethodImpl(MethodImplOptions.NoInlining)]
 	private static ulong[] FireEachEvent(ITestSink sink)
 	{
 		void* native = Registered(sink);
