@@ -119,9 +119,9 @@ namespace QuasaVo.MT5CommonAPI
 			}
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -398,9 +398,9 @@ namespace QuasaVo.MT5CommonAPI
 			return this.m_this;
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -432,9 +432,9 @@ namespace QuasaVo.MT5CommonAPI
 			}
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -576,9 +576,9 @@ namespace QuasaVo.MT5CommonAPI
 			return this.m_this;
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -610,9 +610,9 @@ namespace QuasaVo.MT5CommonAPI
 			}
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -799,9 +799,9 @@ namespace QuasaVo.MT5CommonAPI
 			return this.m_this;
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -828,9 +828,9 @@ namespace QuasaVo.MT5CommonAPI
 			return this.m_this;
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -921,9 +921,9 @@ namespace QuasaVo.MT5CommonAPI
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -952,9 +952,9 @@ namespace QuasaVo.MT5CommonAPI
 			return this.m_this;
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -1008,9 +1008,9 @@ namespace QuasaVo.MT5CommonAPI
 			return 0u;
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -1047,9 +1047,9 @@ namespace QuasaVo.MT5CommonAPI
 			return this.m_this;
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -1081,9 +1081,9 @@ namespace QuasaVo.MT5CommonAPI
 			}
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -1265,9 +1265,9 @@ namespace QuasaVo.MT5CommonAPI
 			return this.m_this;
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -1299,9 +1299,9 @@ namespace QuasaVo.MT5CommonAPI
 			}
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
@@ -1474,9 +1474,9 @@ namespace QuasaVo.MT5CommonAPI
 			return this.m_this;
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Release();
 			}
