@@ -320,7 +320,7 @@ public class DailySinkBase : NativeDailySinkBase
 	{
 	}
 
-	protected virtual unsafe void DeleteNative(IMTDaily* resord)
+	protected virtual unsafe void DeleteNative(IMTDaily* record)
 	{
 	}
 
@@ -723,7 +723,7 @@ public class DealSinkBase : NativeDealSinkBase
 	{
 	}
 
-	protected virtual unsafe void DeleteNative(IMTDeal* resord)
+	protected virtual unsafe void DeleteNative(IMTDeal* record)
 	{
 	}
 
@@ -1165,7 +1165,7 @@ public class ExposureSinkBase : NativeExposureSinkBase
 	{
 	}
 
-	protected virtual unsafe void DeleteNative(IMTExposure* resord)
+	protected virtual unsafe void DeleteNative(IMTExposure* record)
 	{
 	}
 

@@ -31,7 +31,7 @@ public unsafe partial class GatewaySinkBase : GatewaySinkHandle {
 	{
 	}
 	protected virtual void DeleteNative(
-		IMTConGateway* resord
+		IMTConGateway* record
 		)
 	{
 	}

@@ -31,7 +31,7 @@ public unsafe partial class GroupSinkBase : GroupSinkHandle {
 	{
 	}
 	protected virtual void DeleteNative(
-		IMTConGroup* resord
+		IMTConGroup* record
 		)
 	{
 	}

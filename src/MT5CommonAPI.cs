@@ -865,7 +865,7 @@ namespace QuasaVo.MT5CommonAPI
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected virtual unsafe void DeleteNative(IMTOrder* resord)
+		protected virtual unsafe void DeleteNative(IMTOrder* record)
 		{
 		}
 
@@ -1083,7 +1083,7 @@ namespace QuasaVo.MT5CommonAPI
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected virtual unsafe void DeleteNative(IMTOrder* resord)
+		protected virtual unsafe void DeleteNative(IMTOrder* record)
 		{
 		}
 
@@ -1550,7 +1550,7 @@ namespace QuasaVo.MT5CommonAPI
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected virtual unsafe void DeleteNative(IMTPosition* resord)
+		protected virtual unsafe void DeleteNative(IMTPosition* record)
 		{
 		}
 

@@ -54,7 +54,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 		}
 
-		protected virtual unsafe void DeleteNative(IMTSummary* resord)
+		protected virtual unsafe void DeleteNative(IMTSummary* record)
 		{
 		}
 
@@ -491,7 +491,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 		}
 
-		protected virtual unsafe void DeleteNative(IMTConCommon* resord)
+		protected virtual unsafe void DeleteNative(IMTConCommon* record)
 		{
 		}
 
@@ -669,7 +669,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 		}
 
-		protected virtual unsafe void DeleteNative(IMTConEmail* resord)
+		protected virtual unsafe void DeleteNative(IMTConEmail* record)
 		{
 		}
 
@@ -1140,7 +1140,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 		}
 
-		protected virtual unsafe void DeleteNative(IMTConFeeder* resord)
+		protected virtual unsafe void DeleteNative(IMTConFeeder* record)
 		{
 		}
 
@@ -1358,7 +1358,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 		}
 
-		protected virtual unsafe void DeleteNative(IMTConFirewall* resord)
+		protected virtual unsafe void DeleteNative(IMTConFirewall* record)
 		{
 		}
 

@@ -31,7 +31,7 @@ public unsafe partial class SymbolSinkBase : SymbolSinkHandle {
 	{
 	}
 	protected virtual void DeleteNative(
-		IMTConSymbol* resord
+		IMTConSymbol* record
 		)
 	{
 	}

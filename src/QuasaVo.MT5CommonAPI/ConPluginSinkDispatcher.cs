@@ -44,7 +44,7 @@ public class ConPluginSinkDispatcher : NativeConPluginSinkHandle
     {
     }
 
-    protected virtual unsafe void DeleteNative(IMTConPlugin* resord)
+    protected virtual unsafe void DeleteNative(IMTConPlugin* record)
     {
     }
 

@@ -44,7 +44,7 @@ public class ConReportSinkDispatcher : NativeConReportSinkHandle
     {
     }
 
-    protected virtual unsafe void DeleteNative(IMTConReport* resord)
+    protected virtual unsafe void DeleteNative(IMTConReport* record)
     {
     }
 

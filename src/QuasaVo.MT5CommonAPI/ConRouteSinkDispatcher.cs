@@ -44,7 +44,7 @@ public class ConRouteSinkDispatcher : NativeConRouteSinkHandle
     {
     }
 
-    protected virtual unsafe void DeleteNative(IMTConRoute* resord)
+    protected virtual unsafe void DeleteNative(IMTConRoute* record)
     {
     }
 

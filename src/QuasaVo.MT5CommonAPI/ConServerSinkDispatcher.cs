@@ -44,7 +44,7 @@ public class ConServerSinkDispatcher : NativeConServerSinkHandle
     {
     }
 
-    protected virtual unsafe void DeleteNative(IMTConServer* resord)
+    protected virtual unsafe void DeleteNative(IMTConServer* record)
     {
     }
 

@@ -44,7 +44,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 		}
 
-		protected virtual unsafe void DeleteNative(IMTRequest* resord)
+		protected virtual unsafe void DeleteNative(IMTRequest* record)
 		{
 		}
 
