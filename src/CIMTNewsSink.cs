@@ -35,7 +35,7 @@ namespace QuasaVo.MT5CommonAPI
 
 		public unsafe IMTNewsSink* GetNative()
 		{
-			return (IMTNewsSink*)(void*)m_sink;
+			return (IMTNewsSink*)m_sink;
 		}
 
 		public virtual void OnNews(CIMTNews news)

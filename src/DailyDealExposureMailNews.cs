@@ -46,7 +46,7 @@ public class CIMTPositionSink : PositionSinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 	}
@@ -61,7 +61,7 @@ public class CIMTPositionSink : PositionSinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 	}
@@ -76,7 +76,7 @@ public class CIMTPositionSink : PositionSinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 	}
@@ -89,7 +89,7 @@ public class CIMTPositionSink : PositionSinkBase
 		}
 		catch (Exception ex)
 		{
-			System.Diagnostics.Debug.WriteLine(((object)ex).ToString());
+			System.Diagnostics.Debug.WriteLine(ex.ToString());
 		}
 	}
 
@@ -101,7 +101,7 @@ public class CIMTPositionSink : PositionSinkBase
 		}
 		catch (Exception ex)
 		{
-			System.Diagnostics.Debug.WriteLine(((object)ex).ToString());
+			System.Diagnostics.Debug.WriteLine(ex.ToString());
 		}
 	}
 }
@@ -131,7 +131,7 @@ public partial class CIMTDaily : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -160,7 +160,7 @@ public partial class NativeDailyArray : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -256,7 +256,7 @@ public class NativeDailySinkBase : IDisposable
 		CNativeDailySink* sink = m_sink;
 		if (sink != null)
 		{
-			Module1.delete((void*)sink, 24u);
+			Module1.delete(sink, 24u);
 			m_sink = null;
 		}
 	}
@@ -272,7 +272,7 @@ public class NativeDailySinkBase : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -374,7 +374,7 @@ public class CIMTDailySink : DailySinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((Object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 	}
@@ -389,7 +389,7 @@ public class CIMTDailySink : DailySinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((Object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 	}
@@ -404,7 +404,7 @@ public class CIMTDailySink : DailySinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((Object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 	}
@@ -417,7 +417,7 @@ public class CIMTDailySink : DailySinkBase
 		}
 		catch (Exception ex)
 		{
-			System.Diagnostics.Debug.WriteLine(((Object)ex).ToString());
+			System.Diagnostics.Debug.WriteLine(ex.ToString());
 		}
 	}
 
@@ -429,7 +429,7 @@ public class CIMTDailySink : DailySinkBase
 		}
 		catch (Exception ex)
 		{
-			System.Diagnostics.Debug.WriteLine(((Object)ex).ToString());
+			System.Diagnostics.Debug.WriteLine(ex.ToString());
 		}
 	}
 }
@@ -534,7 +534,7 @@ public partial class CIMTDeal : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -563,7 +563,7 @@ public partial class NativeDealArray : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -659,7 +659,7 @@ public class NativeDealSinkBase : IDisposable
 		CNativeDealSink* sink = m_sink;
 		if (sink != null)
 		{
-			Module1.delete((void*)sink, 28u);
+			Module1.delete(sink, 28u);
 			m_sink = null;
 		}
 	}
@@ -675,7 +675,7 @@ public class NativeDealSinkBase : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -795,7 +795,7 @@ public partial class CIMTDealSink : DealSinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((Object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 	}
@@ -810,7 +810,7 @@ public partial class CIMTDealSink : DealSinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((Object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 	}
@@ -825,7 +825,7 @@ public partial class CIMTDealSink : DealSinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((Object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 	}
@@ -838,7 +838,7 @@ public partial class CIMTDealSink : DealSinkBase
 		}
 		catch (Exception ex)
 		{
-			System.Diagnostics.Debug.WriteLine(((Object)ex).ToString());
+			System.Diagnostics.Debug.WriteLine(ex.ToString());
 		}
 	}
 
@@ -850,7 +850,7 @@ public partial class CIMTDealSink : DealSinkBase
 		}
 		catch (Exception ex)
 		{
-			System.Diagnostics.Debug.WriteLine(((Object)ex).ToString());
+			System.Diagnostics.Debug.WriteLine(ex.ToString());
 		}
 	}
 
@@ -865,7 +865,7 @@ public partial class CIMTDealSink : DealSinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((Object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 	}
@@ -947,7 +947,7 @@ public partial class CIMTExecution : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -976,7 +976,7 @@ public partial class CIMTExposure : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -1005,7 +1005,7 @@ public partial class NativeExposureArray : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -1101,7 +1101,7 @@ public class NativeExposureSinkBase : IDisposable
 		CNativeExposureSink* sink = m_sink;
 		if (sink != null)
 		{
-			Module1.delete((void*)sink, 24u);
+			Module1.delete(sink, 24u);
 			m_sink = null;
 		}
 	}
@@ -1117,7 +1117,7 @@ public class NativeExposureSinkBase : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -1203,7 +1203,7 @@ public class CIMTExposureSink : ExposureSinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 	}
@@ -1234,7 +1234,7 @@ public partial class CIMTMail : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -1252,7 +1252,7 @@ public class NativeMailSinkBase : IDisposable
 		CNativeMailSink* sink = m_sink;
 		if (sink != null)
 		{
-			Module1.delete((void*)sink, 12u);
+			Module1.delete(sink, 12u);
 			m_sink = null;
 		}
 	}
@@ -1268,7 +1268,7 @@ public class NativeMailSinkBase : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -1321,7 +1321,7 @@ public partial class CIMTMailSink : NativeMailSinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 	}
@@ -1336,7 +1336,7 @@ public partial class CIMTMailSink : NativeMailSinkBase
 			}
 			catch (Exception ex)
 			{
-				System.Diagnostics.Debug.WriteLine(((object)ex).ToString());
+				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
 		return 0u;
@@ -1379,7 +1379,7 @@ public partial class CIMTNews : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
 
@@ -1397,7 +1397,7 @@ public class NativeNewsSinkBase : IDisposable
 		CNativeNewsSink* sink = m_sink;
 		if (sink != null)
 		{
-			Module1.delete((void*)sink, 12u);
+			Module1.delete(sink, 12u);
 			m_sink = null;
 		}
 	}
@@ -1413,6 +1413,6 @@ public class NativeNewsSinkBase : IDisposable
 	public void Dispose()
 	{
 		Dispose(true);
-		GC.SuppressFinalize((object)this);
+		GC.SuppressFinalize(this);
 	}
 }

@@ -61,7 +61,7 @@ namespace QuasaVo.MT5CommonAPI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ulong VolumeExtToInt(double volume)
 		{
-			return (ulong)((volume <= 0.0) ? ((long)PriceToInt(volume, 8u)) : ((long)(ulong)(volume * 100000000.0 + 0.5000001)));
+			return (ulong)((volume <= 0.0) ? PriceToInt(volume, 8u) : ((long)(ulong)(volume * 100000000.0 + 0.5000001)));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -98,7 +98,7 @@ namespace QuasaVo.MT5CommonAPI
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool MoneyEqual(double left, double right, byte digits)
 		{
-			return Math.Abs(left - right) < Module1.DecPow(-1 - digits) != false;
+			return Math.Abs(left - right) < Module1.DecPow(-1 - digits);
 		}
 	}
 
@@ -220,7 +220,7 @@ namespace QuasaVo.MT5CommonAPI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new MTRetCode Add(CIMTAccountArray source)
 		{
-			return base.Add((NativeAccountArray)source);
+			return base.Add(source);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -305,7 +305,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 			if (m_sink != null)
 			{
-				Module1.delete((void*)m_sink, 8u);
+				Module1.delete(m_sink, 8u);
 				m_sink = null;
 			}
 		}
@@ -709,7 +709,7 @@ namespace QuasaVo.MT5CommonAPI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new MTRetCode Add(CIMTOrderArray source)
 		{
-			return base.Add((NativeOrderArray)source);
+			return base.Add(source);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -794,7 +794,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 			if (m_sink != null)
 			{
-				Module1.delete((void*)m_sink, 24u);
+				Module1.delete(m_sink, 24u);
 				m_sink = null;
 			}
 		}
@@ -1012,7 +1012,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 			if (m_sink != null)
 			{
-				Module1.delete((void*)m_sink, 24u);
+				Module1.delete(m_sink, 24u);
 				m_sink = null;
 			}
 		}
@@ -1394,7 +1394,7 @@ namespace QuasaVo.MT5CommonAPI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new MTRetCode Add(CIMTPositionArray source)
 		{
-			return base.Add((NativePositionArray)source);
+			return base.Add(source);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1479,7 +1479,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 			if (m_sink != null)
 			{
-				Module1.delete((void*)m_sink, 24u);
+				Module1.delete(m_sink, 24u);
 				m_sink = null;
 			}
 		}

@@ -114,7 +114,7 @@ namespace QuasaVo.MT5CommonAPI
 			CNativeTickSink* ptr = this.m_sink;
 			if (ptr != null)
 			{
-				Module1.delete((void*)ptr, 28u);
+				Module1.delete(ptr, 28u);
 				this.m_sink = null;
 			}
 		}
@@ -216,7 +216,7 @@ namespace QuasaVo.MT5CommonAPI
 			try
 			{
 				string text = new string(symbol);
-				IntPtr ptr = new IntPtr((void*)tick);
+				IntPtr ptr = new IntPtr(tick);
 				MTTickShort carg = Marshal.PtrToStructure<MTTickShort>(ptr);
 				this.OnTick(text, carg);
 			}
@@ -230,7 +230,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 			try
 			{
-				IntPtr ptr = new IntPtr((void*)tstat);
+				IntPtr ptr = new IntPtr(tstat);
 				MTTickStat carg = Marshal.PtrToStructure<MTTickStat>(ptr);
 				this.OnTickStat(carg);
 			}
@@ -246,13 +246,13 @@ namespace QuasaVo.MT5CommonAPI
 			uint result;
 			try
 			{
-				IntPtr ptr = new IntPtr((void*)tick);
+				IntPtr ptr = new IntPtr(tick);
 				MTTick mTTick = Marshal.PtrToStructure<MTTick>(ptr);
 				num = 2u;
 				num = (uint)this.HookTick(feeder, ref mTTick);
 				if (num == 0u)
 				{
-					IntPtr ptr2 = new IntPtr((void*)tick);
+					IntPtr ptr2 = new IntPtr(tick);
 					Marshal.StructureToPtr(mTTick, ptr2, false);
 				}
 				result = num;
@@ -272,13 +272,13 @@ namespace QuasaVo.MT5CommonAPI
 			uint result;
 			try
 			{
-				IntPtr ptr = new IntPtr((void*)tstat);
+				IntPtr ptr = new IntPtr(tstat);
 				MTTickStat mTTickStat = Marshal.PtrToStructure<MTTickStat>(ptr);
 				num = 2u;
 				num = (uint)this.HookTickStat(feeder, ref mTTickStat);
 				if (num == 0u)
 				{
-					IntPtr ptr2 = new IntPtr((void*)tstat);
+					IntPtr ptr2 = new IntPtr(tstat);
 					Marshal.StructureToPtr(mTTickStat, ptr2, false);
 				}
 				result = num;
@@ -296,7 +296,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 			try
 			{
-				IntPtr ptr = new IntPtr((void*)tick);
+				IntPtr ptr = new IntPtr(tick);
 				MTTick carg = Marshal.PtrToStructure<MTTick>(ptr);
 				this.OnTick(feeder, carg);
 			}
@@ -310,7 +310,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 			try
 			{
-				IntPtr ptr = new IntPtr((void*)tstat);
+				IntPtr ptr = new IntPtr(tstat);
 				MTTickStat carg = Marshal.PtrToStructure<MTTickStat>(ptr);
 				this.OnTickStat(feeder, carg);
 			}
@@ -359,7 +359,7 @@ namespace QuasaVo.MT5CommonAPI
 				{
 					num2 = 345600;
 				}
-				result = ctm - (long)num2 - num;
+				result = ctm - num2 - num;
 			}
 			return result;
 		}
@@ -427,7 +427,7 @@ namespace QuasaVo.MT5CommonAPI
 			CNativeConCommonSink* ptr = this.m_sink;
 			if (ptr != null)
 			{
-				Module1.delete((void*)ptr, 24u);
+				Module1.delete(ptr, 24u);
 				this.m_sink = null;
 			}
 		}
@@ -605,7 +605,7 @@ namespace QuasaVo.MT5CommonAPI
 			CNativeConEmailSink* ptr = this.m_sink;
 			if (ptr != null)
 			{
-				Module1.delete((void*)ptr, 24u);
+				Module1.delete(ptr, 24u);
 				this.m_sink = null;
 			}
 		}
@@ -1076,7 +1076,7 @@ namespace QuasaVo.MT5CommonAPI
 			CNativeConFeederSink* ptr = this.m_sink;
 			if (ptr != null)
 			{
-				Module1.delete((void*)ptr, 24u);
+				Module1.delete(ptr, 24u);
 				this.m_sink = null;
 			}
 		}
@@ -1294,7 +1294,7 @@ namespace QuasaVo.MT5CommonAPI
 			CNativeConFirewallSink* ptr = this.m_sink;
 			if (ptr != null)
 			{
-				Module1.delete((void*)ptr, 24u);
+				Module1.delete(ptr, 24u);
 				this.m_sink = null;
 			}
 		}

@@ -17,7 +17,7 @@ namespace QuasaVo.MT5CommonAPI
       CNativeConHistorySyncSink* ptr = this.m_sink;
       if (ptr != null)
       {
-        Module1.delete((void*)ptr, 24u);
+        Module1.delete(ptr, 24u);
         this.m_sink = null;
       }
     }

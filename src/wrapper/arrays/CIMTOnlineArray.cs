@@ -24,7 +24,7 @@ namespace QuasaVo.MT5CommonAPI
 
 		public MTRetCode Add(CIMTOnlineArray source)
 		{
-			return base.Add((OnlineArrayBase)source);
+			return base.Add(source);
 		}
 
 		public MTRetCode Add(CIMTOnline node)
@@ -34,7 +34,7 @@ namespace QuasaVo.MT5CommonAPI
 
 		public MTRetCode AddCopy(CIMTOnlineArray source)
 		{
-			return base.AddCopy((OnlineArrayBase)source);
+			return base.AddCopy(source);
 		}
 
 		public MTRetCode AddCopy(CIMTOnline node)

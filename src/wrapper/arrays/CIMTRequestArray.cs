@@ -24,7 +24,7 @@ namespace QuasaVo.MT5CommonAPI
 
 		public MTRetCode Add(CIMTRequestArray source)
 		{
-			return base.Add((RequestArrayBase)source);
+			return base.Add(source);
 		}
 
 		public MTRetCode Add(CIMTRequest node)
@@ -34,7 +34,7 @@ namespace QuasaVo.MT5CommonAPI
 
 		public MTRetCode AddCopy(CIMTRequestArray source)
 		{
-			return base.AddCopy((RequestArrayBase)source);
+			return base.AddCopy(source);
 		}
 
 		public MTRetCode AddCopy(CIMTRequest node)

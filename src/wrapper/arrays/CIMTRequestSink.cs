@@ -16,7 +16,7 @@ namespace QuasaVo.MT5CommonAPI
 
 		public unsafe IMTRequestSink* GetNative()
 		{
-			return (IMTRequestSink*)(void*)m_sink;
+			return (IMTRequestSink*)m_sink;
 		}
 
 		public virtual void OnRequestAdd(CIMTRequest request)

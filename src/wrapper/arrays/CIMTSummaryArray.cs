@@ -24,7 +24,7 @@ namespace QuasaVo.MT5CommonAPI
 
 		public MTRetCode Add(CIMTSummaryArray source)
 		{
-			return base.Add((SummaryArrayBase)source);
+			return base.Add(source);
 		}
 
 		public MTRetCode Add(CIMTSummary node)
@@ -34,7 +34,7 @@ namespace QuasaVo.MT5CommonAPI
 
 		public MTRetCode AddCopy(CIMTSummaryArray source)
 		{
-			return base.AddCopy((SummaryArrayBase)source);
+			return base.AddCopy(source);
 		}
 
 		public MTRetCode AddCopy(CIMTSummary node)

@@ -24,7 +24,7 @@ namespace QuasaVo.MT5CommonAPI
 
 		public MTRetCode Add(CIMTUserArray source)
 		{
-			return base.Add((UserArrayBase)source);
+			return base.Add(source);
 		}
 
 		public MTRetCode Add(CIMTUser node)
@@ -34,7 +34,7 @@ namespace QuasaVo.MT5CommonAPI
 
 		public MTRetCode AddCopy(CIMTUserArray source)
 		{
-			return base.AddCopy((UserArrayBase)source);
+			return base.AddCopy(source);
 		}
 
 		public MTRetCode AddCopy(CIMTUser node)

@@ -70,7 +70,7 @@ namespace QuasaVo.MT5CommonAPI
 
 		public unsafe IMTUserSink* GetNative()
 		{
-			return (IMTUserSink*)(void*)m_sink;
+			return (IMTUserSink*)m_sink;
 		}
 
 		public virtual void OnUserAdd(CIMTUser user)
