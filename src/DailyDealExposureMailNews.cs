@@ -253,10 +253,9 @@ public class NativeDailySinkBase : IDisposable
 
 	public virtual unsafe void Release()
 	{
-		CNativeDailySink* sink = m_sink;
-		if (sink != null)
+		if (m_sink != null)
 		{
-			Module1.delete(sink, 24u);
+			Module1.delete(m_sink, 24u);
 			m_sink = null;
 		}
 	}
@@ -656,10 +655,9 @@ public class NativeDealSinkBase : IDisposable
 
 	public virtual unsafe void Release()
 	{
-		CNativeDealSink* sink = m_sink;
-		if (sink != null)
+		if (m_sink != null)
 		{
-			Module1.delete(sink, 28u);
+			Module1.delete(m_sink, 28u);
 			m_sink = null;
 		}
 	}
@@ -1098,10 +1096,9 @@ public class NativeExposureSinkBase : IDisposable
 
 	public virtual unsafe void Release()
 	{
-		CNativeExposureSink* sink = m_sink;
-		if (sink != null)
+		if (m_sink != null)
 		{
-			Module1.delete(sink, 24u);
+			Module1.delete(m_sink, 24u);
 			m_sink = null;
 		}
 	}
@@ -1249,10 +1246,9 @@ public class NativeMailSinkBase : IDisposable
 
 	public virtual unsafe void Release()
 	{
-		CNativeMailSink* sink = m_sink;
-		if (sink != null)
+		if (m_sink != null)
 		{
-			Module1.delete(sink, 12u);
+			Module1.delete(m_sink, 12u);
 			m_sink = null;
 		}
 	}
@@ -1394,10 +1390,9 @@ public class NativeNewsSinkBase : IDisposable
 
 	public virtual unsafe void Release()
 	{
-		CNativeNewsSink* sink = m_sink;
-		if (sink != null)
+		if (m_sink != null)
 		{
-			Module1.delete(sink, 12u);
+			Module1.delete(m_sink, 12u);
 			m_sink = null;
 		}
 	}

@@ -111,10 +111,9 @@ namespace QuasaVo.MT5CommonAPI
 
 		public virtual unsafe void Release()
 		{
-			CNativeTickSink* ptr = this.m_sink;
-			if (ptr != null)
+			if (this.m_sink != null)
 			{
-				Module1.delete(ptr, 28u);
+				Module1.delete(this.m_sink, 28u);
 				this.m_sink = null;
 			}
 		}
@@ -424,10 +423,9 @@ namespace QuasaVo.MT5CommonAPI
 
 		public virtual unsafe void Release()
 		{
-			CNativeConCommonSink* ptr = this.m_sink;
-			if (ptr != null)
+			if (this.m_sink != null)
 			{
-				Module1.delete(ptr, 24u);
+				Module1.delete(this.m_sink, 24u);
 				this.m_sink = null;
 			}
 		}
@@ -602,10 +600,9 @@ namespace QuasaVo.MT5CommonAPI
 
 		public virtual unsafe void Release()
 		{
-			CNativeConEmailSink* ptr = this.m_sink;
-			if (ptr != null)
+			if (this.m_sink != null)
 			{
-				Module1.delete(ptr, 24u);
+				Module1.delete(this.m_sink, 24u);
 				this.m_sink = null;
 			}
 		}
@@ -1073,10 +1070,9 @@ namespace QuasaVo.MT5CommonAPI
 
 		public virtual unsafe void Release()
 		{
-			CNativeConFeederSink* ptr = this.m_sink;
-			if (ptr != null)
+			if (this.m_sink != null)
 			{
-				Module1.delete(ptr, 24u);
+				Module1.delete(this.m_sink, 24u);
 				this.m_sink = null;
 			}
 		}
@@ -1291,10 +1287,9 @@ namespace QuasaVo.MT5CommonAPI
 
 		public virtual unsafe void Release()
 		{
-			CNativeConFirewallSink* ptr = this.m_sink;
-			if (ptr != null)
+			if (this.m_sink != null)
 			{
-				Module1.delete(ptr, 24u);
+				Module1.delete(this.m_sink, 24u);
 				this.m_sink = null;
 			}
 		}

@@ -14,10 +14,9 @@ public class NativeConReportSinkHandle : IDisposable
 
     public virtual unsafe void Release()
     {
-        CNativeConReportSink* sink = m_sink;
-        if (sink != null)
+        if (m_sink != null)
         {
-            Module1.delete(sink, 24u);
+            Module1.delete(m_sink, 24u);
             m_sink = null;
         }
     }

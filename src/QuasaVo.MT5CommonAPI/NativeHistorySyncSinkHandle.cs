@@ -14,10 +14,9 @@ namespace QuasaVo.MT5CommonAPI
 
     public virtual unsafe void Release()
     {
-      CNativeConHistorySyncSink* ptr = this.m_sink;
-      if (ptr != null)
+      if (this.m_sink != null)
       {
-        Module1.delete(ptr, 24u);
+        Module1.delete(this.m_sink, 24u);
         this.m_sink = null;
       }
     }
