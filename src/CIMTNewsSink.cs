@@ -56,9 +56,9 @@ namespace QuasaVo.MT5CommonAPI
 					CIMTNews element = new CIMTNews(news);
 					OnNews(element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
 		}
@@ -70,15 +70,14 @@ namespace QuasaVo.MT5CommonAPI
 				try
 				{
 					CIMTNews element = new CIMTNews(news);
-					uint num = (uint)HookNews(feeder, element);
-					return num;
+					return (uint)HookNews(feeder, element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
-			return 0u;
+			return (uint)MTRetCode.MT_RET_OK;
 		}
 	}
 }

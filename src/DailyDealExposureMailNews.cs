@@ -858,8 +858,7 @@ public partial class CIMTDealSink : DealSinkBase
 		{
 			try
 			{
-				CIMTAccount account2 = new CIMTAccount(account);
-				OnDealPerform(new CIMTDeal(deal), account2, new CIMTPosition(position));
+				OnDealPerform(new CIMTDeal(deal), new CIMTAccount(account), new CIMTPosition(position));
 			}
 			catch (Exception ex)
 			{
@@ -1335,7 +1334,7 @@ public partial class CIMTMailSink : NativeMailSinkBase
 				System.Diagnostics.Debug.WriteLine(ex.ToString());
 			}
 		}
-		return 0u;
+		return (uint)MTRetCode.MT_RET_OK;
 	}
 }
 

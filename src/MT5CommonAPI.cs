@@ -367,8 +367,7 @@ namespace QuasaVo.MT5CommonAPI
 		{
 			try
 			{
-				MTBook book2 = Marshal.PtrToStructure<MTBook>((IntPtr)book);
-				OnBook(book2);
+				OnBook(Marshal.PtrToStructure<MTBook>((IntPtr)book));
 			}
 			catch (Exception ex)
 			{

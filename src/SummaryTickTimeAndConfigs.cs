@@ -241,54 +241,42 @@ namespace QuasaVo.MT5CommonAPI
 
 		private unsafe uint HookNative(int feeder, global::MTTick* tick)
 		{
-			uint num;
-			uint result;
 			try
 			{
 				IntPtr ptr = new IntPtr(tick);
-				MTTick mTTick = Marshal.PtrToStructure<MTTick>(ptr);
-				num = 2u;
-				num = (uint)this.HookTick(feeder, ref mTTick);
-				if (num == 0u)
+				MTTick carg = Marshal.PtrToStructure<MTTick>(ptr);
+				uint code = (uint)this.HookTick(feeder, ref carg);
+				if (code == (uint)MTRetCode.MT_RET_OK)
 				{
-					IntPtr ptr2 = new IntPtr(tick);
-					Marshal.StructureToPtr(mTTick, ptr2, false);
+					Marshal.StructureToPtr(carg, ptr, false);
 				}
-				result = num;
-				return result;
+				return code;
 			}
 			catch (Exception ex)
 			{
 				Debug.WriteLine(ex.ToString());
 			}
-			result = 0u;
-			return result;
+			return (uint)MTRetCode.MT_RET_OK;
 		}
 
 		private unsafe uint HookStatNative(int feeder, global::MTTickStat* tstat)
 		{
-			uint num;
-			uint result;
 			try
 			{
 				IntPtr ptr = new IntPtr(tstat);
-				MTTickStat mTTickStat = Marshal.PtrToStructure<MTTickStat>(ptr);
-				num = 2u;
-				num = (uint)this.HookTickStat(feeder, ref mTTickStat);
-				if (num == 0u)
+				MTTickStat carg = Marshal.PtrToStructure<MTTickStat>(ptr);
+				uint code = (uint)this.HookTickStat(feeder, ref carg);
+				if (code == (uint)MTRetCode.MT_RET_OK)
 				{
-					IntPtr ptr2 = new IntPtr(tstat);
-					Marshal.StructureToPtr(mTTickStat, ptr2, false);
+					Marshal.StructureToPtr(carg, ptr, false);
 				}
-				result = num;
-				return result;
+				return code;
 			}
 			catch (Exception ex)
 			{
 				Debug.WriteLine(ex.ToString());
 			}
-			result = 0u;
-			return result;
+			return (uint)MTRetCode.MT_RET_OK;
 		}
 
 		private unsafe void TickFeedNative(int feeder, global::MTTick* tick)

@@ -44,9 +44,9 @@ namespace QuasaVo.MT5CommonAPI
 					CIMTRequest element = new CIMTRequest(request);
 					OnRequestAdd(element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
 		}
@@ -60,9 +60,9 @@ namespace QuasaVo.MT5CommonAPI
 					CIMTRequest element = new CIMTRequest(request);
 					OnRequestUpdate(element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
 		}
@@ -76,9 +76,9 @@ namespace QuasaVo.MT5CommonAPI
 					CIMTRequest element = new CIMTRequest(request);
 					OnRequestDelete(element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
 		}
@@ -89,9 +89,9 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				OnRequestSync();
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				Debug.WriteLine(value);
+				Debug.WriteLine(ex);
 			}
 		}
 

@@ -143,9 +143,9 @@ namespace QuasaVo.MT5CommonAPI
 					CIMTUser element = new CIMTUser(user);
 					OnUserAdd(element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
 		}
@@ -159,9 +159,9 @@ namespace QuasaVo.MT5CommonAPI
 					CIMTUser element = new CIMTUser(user);
 					OnUserUpdate(element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
 		}
@@ -175,9 +175,9 @@ namespace QuasaVo.MT5CommonAPI
 					CIMTUser element = new CIMTUser(user);
 					OnUserDelete(element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
 		}
@@ -188,9 +188,9 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				OnUserClean(login);
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				Debug.WriteLine(value);
+				Debug.WriteLine(ex);
 			}
 		}
 
@@ -200,9 +200,9 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				OnUserSync();
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				Debug.WriteLine(value);
+				Debug.WriteLine(ex);
 			}
 		}
 
@@ -212,13 +212,13 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTUser user2 = new CIMTUser(user);
-					string @string = new string(ip);
-					OnUserLogin(@string, user2, (CIMTUser.EnUsersConnectionTypes)type);
+					CIMTUser element = new CIMTUser(user);
+					string address = new string(ip);
+					OnUserLogin(address, element, (CIMTUser.EnUsersConnectionTypes)type);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
 		}
@@ -229,13 +229,13 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTUser user2 = new CIMTUser(user);
-					string @string = new string(ip);
-					OnUserLogout(@string, user2, (CIMTUser.EnUsersConnectionTypes)type);
+					CIMTUser element = new CIMTUser(user);
+					string address = new string(ip);
+					OnUserLogout(address, element, (CIMTUser.EnUsersConnectionTypes)type);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
 		}
@@ -249,9 +249,9 @@ namespace QuasaVo.MT5CommonAPI
 					CIMTUser element = new CIMTUser(user);
 					OnUserArchive(element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
 		}
@@ -265,9 +265,9 @@ namespace QuasaVo.MT5CommonAPI
 					CIMTUser element = new CIMTUser(user);
 					OnUserRestore(element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
 		}
@@ -278,16 +278,15 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTUser user2 = new CIMTUser(user);
-					uint num = (uint)HookUserAdd(user2);
-					return num;
+					CIMTUser element = new CIMTUser(user);
+					return (uint)HookUserAdd(element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
-			return 0u;
+			return (uint)MTRetCode.MT_RET_OK;
 		}
 
 		protected unsafe uint HookUpdateNative(IMTUser* prev, IMTUser* user)
@@ -296,17 +295,16 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTUser prev2 = new CIMTUser(prev);
-					CIMTUser user2 = new CIMTUser(user);
-					uint num = (uint)HookUserUpdate(prev2, user2);
-					return num;
+					CIMTUser previous = new CIMTUser(prev);
+					CIMTUser element = new CIMTUser(user);
+					return (uint)HookUserUpdate(previous, element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
-			return 0u;
+			return (uint)MTRetCode.MT_RET_OK;
 		}
 
 		protected unsafe uint HookDeleteNative(IMTUser* user)
@@ -315,16 +313,15 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTUser user2 = new CIMTUser(user);
-					uint num = (uint)HookUserDelete(user2);
-					return num;
+					CIMTUser element = new CIMTUser(user);
+					return (uint)HookUserDelete(element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
-			return 0u;
+			return (uint)MTRetCode.MT_RET_OK;
 		}
 
 		protected unsafe uint HookLoginNative(char* ip, IMTUser* user, uint type)
@@ -333,17 +330,16 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTUser user2 = new CIMTUser(user);
-					string @string = new string(ip);
-					uint num = (uint)HookUserLogin(@string, user2, (CIMTUser.EnUsersConnectionTypes)type);
-					return num;
+					CIMTUser element = new CIMTUser(user);
+					string address = new string(ip);
+					return (uint)HookUserLogin(address, element, (CIMTUser.EnUsersConnectionTypes)type);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
-			return 0u;
+			return (uint)MTRetCode.MT_RET_OK;
 		}
 
 		protected unsafe uint HookArchiveNative(IMTUser* user)
@@ -352,16 +348,15 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTUser user2 = new CIMTUser(user);
-					uint num = (uint)HookUserArchive(user2);
-					return num;
+					CIMTUser element = new CIMTUser(user);
+					return (uint)HookUserArchive(element);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Debug.WriteLine(value);
+					Debug.WriteLine(ex);
 				}
 			}
-			return 0u;
+			return (uint)MTRetCode.MT_RET_OK;
 		}
 	}
 }
