@@ -328,7 +328,7 @@ namespace QuasaVo.MT5CommonAPI
 
 		public static long WeekBegin(long ctm)
 		{
-			long num;
+			long sinceThursday;
 			long result;
 			if (ctm < 345600L)
 			{
@@ -336,24 +336,24 @@ namespace QuasaVo.MT5CommonAPI
 			}
 			else
 			{
-				num = ctm - ctm / 604800L * 604800L;
-				int num2;
-				if (num >= 259200L)
+				sinceThursday = ctm - ctm / SecondsInWeek * SecondsInWeek;
+				int sundayOffset;
+				if (sinceThursday >= 259200L)
 				{
-					num2 = -259200;
+					sundayOffset = -259200;
 				}
 				else
 				{
-					num2 = 345600;
+					sundayOffset = 345600;
 				}
-				result = ctm - num2 - num;
+				result = ctm - sundayOffset - sinceThursday;
 			}
 			return result;
 		}
 
 		public static long DayBegin(long ctm)
 		{
-			return ctm / 86400L * 86400L;
+			return ctm / SecondsInDay * SecondsInDay;
 		}
 
 		public unsafe static long Time64()
