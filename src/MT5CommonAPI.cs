@@ -925,8 +925,8 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTOrder order2 = new CIMTOrder(order);
-					OnOrderAdd(order2);
+					CIMTOrder element = new CIMTOrder(order);
+					OnOrderAdd(element);
 				}
 				catch (Exception ex)
 				{
@@ -942,8 +942,8 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTOrder order2 = new CIMTOrder(order);
-					OnOrderUpdate(order2);
+					CIMTOrder element = new CIMTOrder(order);
+					OnOrderUpdate(element);
 				}
 				catch (Exception ex)
 				{
@@ -959,8 +959,8 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTOrder order2 = new CIMTOrder(order);
-					OnOrderDelete(order2);
+					CIMTOrder element = new CIMTOrder(order);
+					OnOrderDelete(element);
 				}
 				catch (Exception ex)
 				{
@@ -1143,8 +1143,8 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTOrder order2 = new CIMTOrder(order);
-					OnHistoryAdd(order2);
+					CIMTOrder element = new CIMTOrder(order);
+					OnHistoryAdd(element);
 				}
 				catch (Exception ex)
 				{
@@ -1160,8 +1160,8 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTOrder order2 = new CIMTOrder(order);
-					OnHistoryUpdate(order2);
+					CIMTOrder element = new CIMTOrder(order);
+					OnHistoryUpdate(element);
 				}
 				catch (Exception ex)
 				{
@@ -1177,8 +1177,8 @@ namespace QuasaVo.MT5CommonAPI
 			{
 				try
 				{
-					CIMTOrder order2 = new CIMTOrder(order);
-					OnHistoryDelete(order2);
+					CIMTOrder element = new CIMTOrder(order);
+					OnHistoryDelete(element);
 				}
 				catch (Exception ex)
 				{

@@ -37,9 +37,9 @@ namespace QuasaVo.MT5CommonAPI
       {
         try
         {
-          var sync = new CIMTConHoliday(config);
-          GC.SuppressFinalize(sync);
-          this.OnHolidayAdd(sync);
+          var element = new CIMTConHoliday(config);
+          GC.SuppressFinalize(element);
+          this.OnHolidayAdd(element);
         }
         catch (Exception ex)
         {
@@ -54,9 +54,9 @@ namespace QuasaVo.MT5CommonAPI
       {
         try
         {
-          var sync = new CIMTConHoliday(config);
-          GC.SuppressFinalize(sync);
-          this.OnHolidayUpdate(sync);
+          var element = new CIMTConHoliday(config);
+          GC.SuppressFinalize(element);
+          this.OnHolidayUpdate(element);
         }
         catch (Exception ex)
         {
@@ -71,9 +71,9 @@ namespace QuasaVo.MT5CommonAPI
       {
         try
         {
-          var sync = new CIMTConHoliday(config);
-          GC.SuppressFinalize(sync);
-          this.OnHolidayDelete(sync);
+          var element = new CIMTConHoliday(config);
+          GC.SuppressFinalize(element);
+          this.OnHolidayDelete(element);
         }
         catch (Exception ex)
         {

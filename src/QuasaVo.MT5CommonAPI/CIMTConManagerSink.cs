@@ -37,9 +37,9 @@ namespace QuasaVo.MT5CommonAPI
       {
         try
         {
-          var sync = new CIMTConManager(config);
-          GC.SuppressFinalize(sync);
-          this.OnManagerAdd(sync);
+          var element = new CIMTConManager(config);
+          GC.SuppressFinalize(element);
+          this.OnManagerAdd(element);
         }
         catch (Exception ex)
         {
@@ -54,9 +54,9 @@ namespace QuasaVo.MT5CommonAPI
       {
         try
         {
-          var sync = new CIMTConManager(config);
-          GC.SuppressFinalize(sync);
-          this.OnManagerUpdate(sync);
+          var element = new CIMTConManager(config);
+          GC.SuppressFinalize(element);
+          this.OnManagerUpdate(element);
         }
         catch (Exception ex)
         {
@@ -71,9 +71,9 @@ namespace QuasaVo.MT5CommonAPI
       {
         try
         {
-          var sync = new CIMTConManager(config);
-          GC.SuppressFinalize(sync);
-          this.OnManagerDelete(sync);
+          var element = new CIMTConManager(config);
+          GC.SuppressFinalize(element);
+          this.OnManagerDelete(element);
         }
         catch (Exception ex)
         {

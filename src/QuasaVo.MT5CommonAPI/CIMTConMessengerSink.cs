@@ -37,9 +37,9 @@ namespace QuasaVo.MT5CommonAPI
       {
         try
         {
-          var sync = new CIMTConMessenger(config);
-          GC.SuppressFinalize(sync);
-          this.OnMessengerAdd(sync);
+          var element = new CIMTConMessenger(config);
+          GC.SuppressFinalize(element);
+          this.OnMessengerAdd(element);
         }
         catch (Exception ex)
         {
@@ -54,9 +54,9 @@ namespace QuasaVo.MT5CommonAPI
       {
         try
         {
-          var sync = new CIMTConMessenger(config);
-          GC.SuppressFinalize(sync);
-          this.OnMessengerUpdate(sync);
+          var element = new CIMTConMessenger(config);
+          GC.SuppressFinalize(element);
+          this.OnMessengerUpdate(element);
         }
         catch (Exception ex)
         {
@@ -71,9 +71,9 @@ namespace QuasaVo.MT5CommonAPI
       {
         try
         {
-          var sync = new CIMTConMessenger(config);
-          GC.SuppressFinalize(sync);
-          this.OnMessengerDelete(sync);
+          var element = new CIMTConMessenger(config);
+          GC.SuppressFinalize(element);
+          this.OnMessengerDelete(element);
         }
         catch (Exception ex)
         {

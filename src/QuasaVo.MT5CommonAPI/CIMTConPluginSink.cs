@@ -37,8 +37,8 @@ public class CIMTConPluginSink : ConPluginSinkDispatcher
         {
             try
             {
-                CIMTConPlugin cIMTConPlugin = new CIMTConPlugin(config);
-                OnPluginAdd(cIMTConPlugin);
+                CIMTConPlugin element = new CIMTConPlugin(config);
+                OnPluginAdd(element);
             }
             catch (Exception ex)
             {
@@ -53,8 +53,8 @@ public class CIMTConPluginSink : ConPluginSinkDispatcher
         {
             try
             {
-                CIMTConPlugin cIMTConPlugin = new CIMTConPlugin(config);
-                OnPluginUpdate(cIMTConPlugin);
+                CIMTConPlugin element = new CIMTConPlugin(config);
+                OnPluginUpdate(element);
             }
             catch (Exception ex)
             {
@@ -69,8 +69,8 @@ public class CIMTConPluginSink : ConPluginSinkDispatcher
         {
             try
             {
-                CIMTConPlugin cIMTConPlugin = new CIMTConPlugin(config);
-                OnPluginDelete(cIMTConPlugin);
+                CIMTConPlugin element = new CIMTConPlugin(config);
+                OnPluginDelete(element);
             }
             catch (Exception ex)
             {

@@ -37,8 +37,8 @@ public class CIMTConReportSink : ConReportSinkDispatcher
         {
             try
             {
-                CIMTConReport cIMTConReport = new CIMTConReport(config);
-                OnReportAdd(cIMTConReport);
+                CIMTConReport element = new CIMTConReport(config);
+                OnReportAdd(element);
             }
             catch (Exception ex)
             {
@@ -53,8 +53,8 @@ public class CIMTConReportSink : ConReportSinkDispatcher
         {
             try
             {
-                CIMTConReport cIMTConReport = new CIMTConReport(config);
-                OnReportUpdate(cIMTConReport);
+                CIMTConReport element = new CIMTConReport(config);
+                OnReportUpdate(element);
             }
             catch (Exception ex)
             {
@@ -69,8 +69,8 @@ public class CIMTConReportSink : ConReportSinkDispatcher
         {
             try
             {
-                CIMTConReport cIMTConReport = new CIMTConReport(config);
-                OnReportDelete(cIMTConReport);
+                CIMTConReport element = new CIMTConReport(config);
+                OnReportDelete(element);
             }
             catch (Exception ex)
             {

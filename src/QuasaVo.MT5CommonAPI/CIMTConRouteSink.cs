@@ -37,8 +37,8 @@ public class CIMTConRouteSink : ConRouteSinkDispatcher
         {
             try
             {
-                CIMTConRoute cIMTConRoute = new CIMTConRoute(config);
-                OnRouteAdd(cIMTConRoute);
+                CIMTConRoute element = new CIMTConRoute(config);
+                OnRouteAdd(element);
             }
             catch (Exception ex)
             {
@@ -53,8 +53,8 @@ public class CIMTConRouteSink : ConRouteSinkDispatcher
         {
             try
             {
-                CIMTConRoute cIMTConRoute = new CIMTConRoute(config);
-                OnRouteUpdate(cIMTConRoute);
+                CIMTConRoute element = new CIMTConRoute(config);
+                OnRouteUpdate(element);
             }
             catch (Exception ex)
             {
@@ -69,8 +69,8 @@ public class CIMTConRouteSink : ConRouteSinkDispatcher
         {
             try
             {
-                CIMTConRoute cIMTConRoute = new CIMTConRoute(config);
-                OnRouteDelete(cIMTConRoute);
+                CIMTConRoute element = new CIMTConRoute(config);
+                OnRouteDelete(element);
             }
             catch (Exception ex)
             {

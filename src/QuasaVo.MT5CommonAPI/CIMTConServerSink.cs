@@ -37,8 +37,8 @@ public class CIMTConServerSink : ConServerSinkDispatcher
         {
             try
             {
-                CIMTConServer cIMTConServer = new CIMTConServer(config);
-                OnConServerAdd(cIMTConServer);
+                CIMTConServer element = new CIMTConServer(config);
+                OnConServerAdd(element);
             }
             catch (Exception ex)
             {
@@ -53,8 +53,8 @@ public class CIMTConServerSink : ConServerSinkDispatcher
         {
             try
             {
-                CIMTConServer cIMTConServer = new CIMTConServer(config);
-                OnConServerUpdate(cIMTConServer);
+                CIMTConServer element = new CIMTConServer(config);
+                OnConServerUpdate(element);
             }
             catch (Exception ex)
             {
@@ -69,8 +69,8 @@ public class CIMTConServerSink : ConServerSinkDispatcher
         {
             try
             {
-                CIMTConServer cIMTConServer = new CIMTConServer(config);
-                OnConServerDelete(cIMTConServer);
+                CIMTConServer element = new CIMTConServer(config);
+                OnConServerDelete(element);
             }
             catch (Exception ex)
             {
